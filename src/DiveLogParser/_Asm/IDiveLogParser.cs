@@ -1,0 +1,7 @@
+using DiveLogModels;
+
+namespace DiveLogParser {
+	public interface IDiveLogParser {
+		DiveLog GetDiveLog(byte[] logData);
+	}
+}

@@ -1,0 +1,920 @@
+using System;
+using System.Collections.Generic;
+using DiveLogModels;
+using ShearwaterUtils;
+using CoreParserUtilities;
+
+namespace DiveLogParser
+{
+    /// <summary>
+    /// Petrel Native Log V8 parser.
+    /// </summary>
+    public class PetrelNativeLogV8Parser : IDiveLogParser
+    {
+        private const uint LOG_RECORD_TYPE_DIVE_SAMPLE = 0x01;
+        private const uint LOG_RECORD_TYPE_FREEDIVE_SAMPLE = 0x02;
+        private const uint LOG_RECORD_TYPE_OPENING_0 = 0x10;
+        private const uint LOG_RECORD_TYPE_OPENING_1 = 0x11;
+        private const uint LOG_RECORD_TYPE_OPENING_2 = 0x12;
+        private const uint LOG_RECORD_TYPE_OPENING_3 = 0x13;
+        private const uint LOG_RECORD_TYPE_OPENING_4 = 0x14;
+        private const uint LOG_RECORD_TYPE_OPENING_5 = 0x15;
+        private const uint LOG_RECORD_TYPE_OPENING_6 = 0x16;
+        private const uint LOG_RECORD_TYPE_OPENING_7 = 0x17;
+        private const uint LOG_RECORD_TYPE_CLOSING_0 = 0x20;
+        private const uint LOG_RECORD_TYPE_CLOSING_1 = 0x21;
+        private const uint LOG_RECORD_TYPE_CLOSING_2 = 0x22;
+        private const uint LOG_RECORD_TYPE_CLOSING_3 = 0x23;
+        private const uint LOG_RECORD_TYPE_CLOSING_4 = 0x24;
+        private const uint LOG_RECORD_TYPE_CLOSING_5 = 0x25;
+        private const uint LOG_RECORD_TYPE_CLOSING_6 = 0x26;
+        private const uint LOG_RECORD_TYPE_CLOSING_7 = 0x27;
+        private const uint LOG_RECORD_TYPE_INFO_EVENT = 0x30;
+        private const uint LOG_RECORD_TYPE_DIVECAN_EVENT = 0x40;
+        private const uint LOG_RECORD_TYPE_BUTTON_PUSH = 0x50;
+        private const uint LOG_RECORD_TYPE_SURFACE_PPO2 = 0x60;
+        private const uint LOG_RECORD_TYPE_TISSUES_0 = 0x70;
+        private const uint LOG_RECORD_TYPE_TISSUES_1 = 0x71;
+        private const uint LOG_RECORD_TYPE_TISSUES_4 = 0x74;
+        private const uint LOG_RECORD_TYPE_OPENING_0_VALIDITY_MAP = 0x80;
+        private const uint LOG_RECORD_TYPE_OPENING_7_VALIDITY_MAP = 0x87;
+        private const uint LOG_RECORD_TYPE_DIVE_SAMPLE_VALIDITY_MAP = 0x88;
+        private const uint LOG_RECORD_TYPE_FINAL_LOG_BYTE_1 = 0xFF;
+        private const uint LOG_RECORD_TYPE_FINAL_LOG_BYTE_2 = 0xFD;
+        private const uint CIRCUIT_MASK = 0x01;
+        private const uint GASSWITCH_MASK = 0x01;
+        private const uint SETPOINTTYPE_MASK = 0x01;
+        private const uint EXTERNALPPO2_MASK = 0x01;
+        private const uint SOLENOIDFIREDCOUNT_MASK = 0x03;
+        private const uint BATTERYVOLTAGE_MASK = 0xFF;
+        private const uint DIVE_SAMPLE_IDENTIFIER_OFFSET = 0;
+        private const uint DEPTH_1ST_BYTE_OFFSET = 1;
+        private const uint DEPTH_2ND_BYTE_OFFSET = 2;
+        private const uint NEXTSTOPDEPTH_1ST_BYTE_OFFSET = 3;
+        private const uint NEXTSTOPDEPTH_2ND_BYTE_OFFSET = 4;
+        private const uint TIMETOSURFACE_1ST_BYTE_OFFSET = 5;
+        private const uint TIMETOSURFACE_2ND_BYTE_OFFSET = 6;
+        private const uint AVERAGEPPO2_OFFSET = 7;
+        private const uint CURRENTGASO2PERCENT_OFFSET = 8;
+        private const uint CURRENTGASHEPERCENT_OFFSET = 9;
+        private const uint CURRENTNODECOLIMIT_OFFSET = 10;
+        private const uint GAS_OFFSET = 12;
+        private const uint SENSOR1MILLIVOLTS_OFFSET = 13;
+        private const uint WATERTEMPERATURE_OFFSET = 14;
+        private const uint SENSOR2MILLIVOLTS_OFFSET = 15;
+        private const uint SENSOR3MILLIVOLTS_OFFSET = 16;
+        private const uint BATTERYVOLTAGE_OFFSET_MSB = 17;
+        private const uint BATTERYVOLTAGE_OFFSET_LSB = 18;
+        private const uint CURRENTPPO2SETPOINT_OFFSET = 19;
+        private const uint WAI_SENSOR_1_1ST_BYTE_OFFSET = 20;
+        private const uint WAI_SENSOR_1_2ND_BYTE_OFFSET = 21;
+        private const uint WAI_GAS_TIME_REMAIN_SENSOR_OFFSET = 22;
+        private const uint WAI_SENSOR_0_1ST_BYTE_OFFSET = 28;
+        private const uint WAI_SENSOR_0_2ND_BYTE_OFFSET = 29;
+        private const uint CENTRALNERVOUSSYSTEMPERCENTAGE_OFFSET = 23;
+        private const uint DECOCEILING_OFFSET = 24;
+        private const uint GF99_OFFSET = 25;
+        private const uint ATPLUSFIVE_1ST_BYTE_OFFSET = 26;
+        private const uint ATPLUSFIVE_2ND_BYTE_OFFSET = 27;
+        private const uint RESPIRATORY_MINUTE_VOLUME_1ST_BYTE_OFFSET = 30;
+        private const uint RESPIRATORY_MINUTE_VOLUME_2ND_BYTE_OFFSET = 31;
+        private const uint FOOTER_OPENING_0_OFFSET = 0;
+        private const uint FOOTER_OPENING_1_OFFSET = 32;
+        private const uint FOOTER_OPENING_2_OFFSET = 64;
+        private const uint FOOTER_OPENING_3_OFFSET = 96;
+        private const uint FOOTER_OPENING_4_OFFSET = 128;
+        private const uint FOOTER_OPENING_5_OFFSET = 160;
+        private const uint FOOTER_OPENING_6_OFFSET = 192;
+        private const uint FOOTER_OPENING_7_OFFSET = 224;
+        private const uint FOOTER_RECORD_TYPE_OPENING_OFFSET = 0;
+        private const uint FOOTER_DIVE_NUMBER_OFFSET_1ST_BYTE = 2;
+        private const uint FOOTER_DIVE_NUMBER_OFFSET_2ND_BYTE = 3;
+        private const uint FOOTER_MAX_DIVE_DEPTH_1ST_BYTE = 4;
+        private const uint FOOTER_MAX_DIVE_DEPTH_2ND_BYTE = 5;
+        private const uint FOOTER_DIVE_TIME_OFFSET_1ST_BYTE = 6;
+        private const uint FOOTER_DIVE_TIME_OFFSET_2ND_BYTE = 7;
+        private const uint FOOTER_DIVE_TIME_OFFSET_3RD_BYTE = 8;
+        private const uint FOOTER_INTERNAL_BATTERY_VOLTAGE_OFFSET = 9;
+        private const uint FOOTER_CNS_PERCENT_OFFSET_1ST_BYTE = 10;
+        private const uint FOOTER_CNS_PERCENT_OFFSET_2ND_BYTE = 11;
+        private const uint FOOTER_TIME_STAMP_OFFSET_1ST_BYTE = 12;
+        private const uint FOOTER_TIME_STAMP_OFFSET_2ND_BYTE = 13;
+        private const uint FOOTER_TIME_STAMP_OFFSET_3RD_BYTE = 14;
+        private const uint FOOTER_TIME_STAMP_OFFSET_4TH_BYTE = 15;
+        private const uint FOOTER_O2_SENSOR_STATUS_OFFSET = 16;
+        private const uint FOOTER_LOW_PPO2_SET_POINT_OFFSET = 17;
+        private const uint FOOTER_HIGH_PPO2_SET_POINT_OFFSET = 18;
+        private const uint FOOTER_FIRMWARE_VERSION_OFFSET = 19;
+        private const uint FOOTER_OC_GAS_0_O2PERCENT_OFFSET = 20;
+        private const uint FOOTER_OC_GAS_1_O2PERCENT_OFFSET = 21;
+        private const uint FOOTER_OC_GAS_2_O2PERCENT_OFFSET = 22;
+        private const uint FOOTER_OC_GAS_3_O2PERCENT_OFFSET = 23;
+        private const uint FOOTER_OC_GAS_4_O2PERCENT_OFFSET = 24;
+        private const uint FOOTER_CC_GAS_0_O2PERCENT_OFFSET = 25;
+        private const uint FOOTER_CC_GAS_1_O2PERCENT_OFFSET = 26;
+        private const uint FOOTER_CC_GAS_2_O2PERCENT_OFFSET = 27;
+        private const uint FOOTER_CC_GAS_3_O2PERCENT_OFFSET = 28;
+        private const uint FOOTER_CC_GAS_4_O2PERCENT_OFFSET = 29;
+
+        private const uint FOOTER_OC_GAS_0_HEPERCENT_OFFSET = 30;
+        private const uint FOOTER_OC_GAS_1_HEPERCENT_OFFSET = 31;
+        private const uint FOOTER_OC_GAS_2_HEPERCENT_OFFSET = 1;
+        private const uint FOOTER_OC_GAS_3_HEPERCENT_OFFSET = 2;
+        private const uint FOOTER_OC_GAS_4_HEPERCENT_OFFSET = 3;
+        private const uint FOOTER_CC_GAS_0_HEPERCENT_OFFSET = 4;
+        private const uint FOOTER_CC_GAS_1_HEPERCENT_OFFSET = 5;
+        private const uint FOOTER_CC_GAS_2_HEPERCENT_OFFSET = 6;
+        private const uint FOOTER_CC_GAS_3_HEPERCENT_OFFSET = 7;
+        private const uint FOOTER_CC_GAS_4_HEPERCENT_OFFSET = 8;
+        private const uint FOOTER_SWITCH_UP_SETTING_OFFSET = 9;
+        private const uint FOOTER_SWITCH_UP_DEPTH_OFFSET = 10;
+        private const uint FOOTER_SWITCH_DOWN_SETTING_OFFSET = 11;
+        private const uint FOOTER_SWITCH_DOWN_DEPTH_OFFSET = 12;
+        private const uint FOOTER_O2_SENSOR_MODE_OFFSET = 13;
+        private const uint FOOTER_GRADIENT_FACTOR_LOW = 14;
+        private const uint FOOTER_GRADIENT_FACTOR_HIGH = 15;
+        private const uint FOOTER_SURFACE_PRESSURE_1ST_BYTE_OFFSET = 16;
+        private const uint FOOTER_SURFACE_PRESSURE_2ND_BYTE_OFFSET = 17;
+        private const uint FOOTER_ERROR_FLAGS_0_1ST_BYTE_OFFSET = 1;
+        private const uint FOOTER_ERROR_FLAGS_0_2ND_BYTE_OFFSET = 2;
+        private const uint FOOTER_ERROR_FLAGS_0_3RD_BYTE_OFFSET = 3;
+        private const uint FOOTER_ERROR_FLAGS_0_4TH_BYTE_OFFSET = 4;
+        private const uint FOOTER_ERROR_FLAGS_1_1ST_BYTE_OFFSET = 5;
+        private const uint FOOTER_ERROR_FLAGS_1_2ND_BYTE_OFFSET = 6;
+        private const uint FOOTER_ERROR_FLAGS_1_3RD_BYTE_OFFSET = 7;
+        private const uint FOOTER_ERROR_FLAGS_1_4TH_BYTE_OFFSET = 8;
+        private const uint FOOTER_ERROR_ACKS_0_1ST_BYTE_OFFSET = 9;
+        private const uint FOOTER_ERROR_ACKS_0_2ND_BYTE_OFFSET = 10;
+        private const uint FOOTER_ERROR_ACKS_0_3RD_BYTE_OFFSET = 11;
+        private const uint FOOTER_ERROR_ACKS_0_4TH_BYTE_OFFSET = 12;
+        private const uint FOOTER_ERROR_ACKS_1_1ST_BYTE_OFFSET = 13;
+        private const uint FOOTER_ERROR_ACKS_1_2ND_BYTE_OFFSET = 14;
+        private const uint FOOTER_ERROR_ACKS_1_3RD_BYTE_OFFSET = 15;
+        private const uint FOOTER_ERROR_ACKS_1_4TH_BYTE_OFFSET = 16;
+        private const uint FOOTER_DECO_MODEL = 18;
+        private const uint FOOTER_VPMB_CONSERVATISM = 19;
+        private const uint FOOTER_SOLENOID_DEPTH_COMPENSATION = 20;
+        private const uint FOOTER_OCSC_MINIMUM_PPO2 = 21;
+        private const uint FOOTER_OCSC_MAXIMUM_PPO2 = 22;
+        private const uint FOOTER_OCSC_DECO_PPO2 = 23;
+        private const uint FOOTER_CC_MINIMUM_PPO2 = 24;
+        private const uint FOOTER_CC_MAXIMUM_PPO2 = 25;
+        private const uint FOOTER_SENSOR_DISPLAY = 26;
+        private const uint FOOTER_DECO_VIOLATED_MESSAGE = 27;
+        private const uint FOOTER_LAST_STOP_DEPTH = 28;
+        private const uint FOOTER_END_DIVE_DELAY_1ST_BYTE_OFFSET = 29;
+        private const uint FOOTER_END_DIVE_DELAY_2ND_BYTE_OFFSET = 30;
+        private const uint FOOTER_CLOCK_FORMAT = 31;
+        private const uint FOOTER_TITLE_COLOUR = 1;
+        private const uint FOOTER_SHOW_PPO2_IN_OC_MODE = 2;
+        private const uint FOOTER_SALINITY_1ST_BYTE_OFFSET = 3;
+        private const uint FOOTER_SALINITY_2ND_BYTE_OFFSET = 4;
+        private const uint FOOTER_GFS_VALUE = 5;
+        private const uint FOOTER_CALIBRATION_STATUS = 6;
+        private const uint FOOTER_SENSOR_1_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 7;
+        private const uint FOOTER_SENSOR_1_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 8;
+        private const uint FOOTER_SENSOR_2_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 9;
+        private const uint FOOTER_SENSOR_2_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 10;
+        private const uint FOOTER_SENSOR_3_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 11;
+        private const uint FOOTER_SENSOR_3_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 12;
+        private const uint FOOTER_SENSOR_1_ADC_OFFSET = 13;
+        private const uint FOOTER_SENSOR_2_ADC_OFFSET = 14;
+        private const uint FOOTER_SENSOR_3_ADC_OFFSET = 15;
+        private const uint FOOTER_RMS_TEMP_ENABLED = 16;
+        private const uint FOOTER_RMS_WARMUP_FLAGS = 17;
+        private const uint FOOTER_RMS_READY_FLAGS = 18;
+        private const uint FOOTER_RMS_SCRUBBER_STATE = 19;
+        private const uint FOOTER_CURRENT_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 20;
+        private const uint FOOTER_CURRENT_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 21;
+        private const uint FOOTER_CURRENT_RST_IN_MINUTES_1ST_BYTE_OFFSET = 22;
+        private const uint FOOTER_CURRENT_RST_IN_MINUTES_2ND_BYTE_OFFSET = 23;
+        private const uint FOOTER_MINIMUM_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 24;
+        private const uint FOOTER_MINIMUM_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 25;
+        private const uint FOOTER_DIVE_TIME_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 26;
+        private const uint FOOTER_DIVE_TIME_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 27;
+        private const uint FOOTER_MINIMUM_RST_IN_MINUTES_1ST_BYTE_OFFSET = 28;
+        private const uint FOOTER_MINIMUM_RST_IN_MINUTES_2ND_BYTE_OFFSET = 29;
+        private const uint FOOTER_DIVE_TIME_RST_IN_MINUTES_1ST_BYTE_OFFSET = 30;
+        private const uint FOOTER_DIVE_TIME_RST_IN_MINUTES_2ND_BYTE_OFFSET = 31;
+        private const uint FOOTER_O2_DECOMPRESSION_MODE = 1;
+        private const uint FOOTER_REVO_CO2_TEMP_GENDER = 2;
+        private const uint FOOTER_CO2_TEMP_WEIGHT_1ST_BYTE_OFFSET = 3;
+        private const uint FOOTER_CO2_TEMP_WEIGHT_2ND_BYTE_OFFSET = 4;
+        private const uint FOOTER_BATTERY_VOLTAGE_1ST_BYTE_OFFSET = 5;
+        private const uint FOOTER_BATTERY_VOLTAGE_2ND_BYTE_OFFSET = 6;
+        private const uint FOOTER_BATTERY_GUAGE_AVAILABLE = 7;
+        private const uint FOOTER_BATTERY_PERCENTAGE = 8;
+        private const uint FOOTER_BATTERY_TYPE = 9;
+        private const uint FOOTER_BATTERY_TYPE_SETTING = 10;
+        private const uint FOOTER_BATTERY_WARNING_LEVEL_1ST_BYTE_OFFSET = 11;
+        private const uint FOOTER_BATTERY_WARNING_LEVEL_2ND_BYTE_OFFSET = 12;
+        private const uint FOOTER_BATTERY_CRITICAL_LEVEL_1ST_BYTE_OFFSET = 13;
+        private const uint FOOTER_BATTERY_CRITICAL_LEVEL_2ND_BYTE_OFFSET = 14;
+        private const uint FOOTER_HSI_TRIM_LOCATION_SETTING = 15;
+        private const uint FOOTER_LOG_VERSION = 16;
+        private const uint FOOTER_GAS_STATE_1ST_BYTE_OFFSET = 17;
+        private const uint FOOTER_GAS_STATE_2ND_BYTE_OFFSET = 18;
+        private const uint FOOTER_CURRENT_TEMPERATURE_UNITS = 19;
+        private const uint FOOTER_ERROR_FLAGS_2_1ST_BYTE_OFFSET = 20;
+        private const uint FOOTER_ERROR_FLAGS_2_2ND_BYTE_OFFSET = 21;
+        private const uint FOOTER_ERROR_FLAGS_2_3RD_BYTE_OFFSET = 22;
+        private const uint FOOTER_ERROR_FLAGS_2_4TH_BYTE_OFFSET = 23;
+        private const uint FOOTER_ERROR_ACKS_2_1ST_BYTE_OFFSET = 24;
+        private const uint FOOTER_ERROR_ACKS_2_2ND_BYTE_OFFSET = 25;
+        private const uint FOOTER_ERROR_ACKS_2_3RD_BYTE_OFFSET = 26;
+        private const uint FOOTER_ERROR_ACKS_2_4TH_BYTE_OFFSET = 27;
+        private const uint FOOTER_AI_MODE = 28;
+        private const uint FOOTER_GTR_MODE = 29;
+        private const uint FOOTER_AI_UNIT = 30;
+        private const uint FOOTER_UNUSED = 31;
+        private const uint FOOTER_AI_T1_SERIAL_NUMBER_1ST_BYTE_OFFSET = 1;
+        private const uint FOOTER_AI_T1_SERIAL_NUMBER_2ND_BYTE_OFFSET = 2;
+        private const uint FOOTER_AI_T1_SERIAL_NUMBER_3RD_BYTE_OFFSET = 3;
+        private const uint FOOTER_AI_T1_TANK_SIZE_1ST_BYTE_OFFSET = 4;
+        private const uint FOOTER_AI_T1_TANK_SIZE_2ND_BYTE_OFFSET = 5;
+        private const uint FOOTER_AI_T1_MAX_PRESSURE_1ST_BYTE_OFFSET = 6;
+        private const uint FOOTER_AI_T1_MAX_PRESSURE_2ND_BYTE_OFFSET = 7;
+        private const uint FOOTER_AI_T1_RESERVE_PRESSURE_1ST_BYTE_OFFSET = 8;
+        private const uint FOOTER_AI_T1_RESERVE_PRESSURE_2ND_BYTE_OFFSET = 9;
+        private const uint FOOTER_AI_T2_SERIAL_NUMBER_1ST_BYTE_OFFSET = 10;
+        private const uint FOOTER_AI_T2_SERIAL_NUMBER_2ND_BYTE_OFFSET = 11;
+        private const uint FOOTER_AI_T2_SERIAL_NUMBER_3RD_BYTE_OFFSET = 12;
+        private const uint FOOTER_AI_T2_TANK_SIZE_1ST_BYTE_OFFSET = 13;
+        private const uint FOOTER_AI_T2_TANK_SIZE_2ND_BYTE_OFFSET = 14;
+        private const uint FOOTER_AI_T2_MAX_PRESSURE_1ST_BYTE_OFFSET = 15;
+        private const uint FOOTER_AI_T2_MAX_PRESSURE_2ND_BYTE_OFFSET = 16;
+        private const uint FOOTER_AI_T2_RESERVE_PRESSURE_1ST_BYTE_OFFSET = 17;
+        private const uint FOOTER_AI_T2_RESERVE_PRESSURE_2ND_BYTE_OFFSET = 18;
+        private const int HEADER_DIVE_NUMBER_OFFSET_1ST_BYTE = 2;
+        private const int HEADER_DIVE_NUMBER_OFFSET_2ND_BYTE = 3;
+        private const int HEADER_GRADIENT_FACTOR_LOW_OFFSET = 4;
+        private const int HEADER_GRADIENT_FACTOR_HIGH_OFFSET = 5;
+        private const int HEADER_SURFACE_TIME_OFFSET_1ST_BYTE = 6;
+        private const int HEADER_SURFACE_TIME_OFFSET_2ND_BYTE = 7;
+        private const int HEADER_UNIT_SYSTEM_OFFSET = 8;
+        private const int HEADER_INTERNAL_BATTERY_VOLTAGE_OFFSET = 9;
+        private const int HEADER_CNS_PERCENT_OFFSET_1ST_BYTE = 10;
+        private const int HEADER_CNS_PERCENT_OFFSET_2ND_BYTE = 11;
+        private const int HEADER_TIME_STAMP_OFFSET_1ST_BYTE = 12;
+        private const int HEADER_TIME_STAMP_OFFSET_2ND_BYTE = 13;
+        private const int HEADER_TIME_STAMP_OFFSET_3RD_BYTE = 14;
+        private const int HEADER_TIME_STAMP_OFFSET_4TH_BYTE = 15;
+        private const int HEADER_O2_SENSOR_STATUS_OFFSET = 16;
+        private const int HEADER_LOW_PPO2_SET_POINT_OFFSET = 17;
+        private const int HEADER_HIGH_PPO2_SET_POINT_OFFSET = 18;
+        private const int HEADER_FIRMWARE_VERSION_OFFSET = 19;
+        private const int HEADER_OC_GAS_0_O2PERCENT_OFFSET = 20;
+        private const int HEADER_OC_GAS_1_O2PERCENT_OFFSET = 21;
+        private const int HEADER_OC_GAS_2_O2PERCENT_OFFSET = 22;
+        private const int HEADER_OC_GAS_3_O2PERCENT_OFFSET = 23;
+        private const int HEADER_OC_GAS_4_O2PERCENT_OFFSET = 24;
+        private const int HEADER_CC_GAS_0_O2PERCENT_OFFSET = 25;
+        private const int HEADER_CC_GAS_1_O2PERCENT_OFFSET = 26;
+        private const int HEADER_CC_GAS_2_O2PERCENT_OFFSET = 27;
+        private const int HEADER_CC_GAS_3_O2PERCENT_OFFSET = 28;
+        private const int HEADER_CC_GAS_4_O2PERCENT_OFFSET = 29;
+        private const int HEADER_OC_GAS_0_HEPERCENT_OFFSET = 30;
+        private const int HEADER_OC_GAS_1_HEPERCENT_OFFSET = 31;
+        private const int HEADER_OC_GAS_2_HEPERCENT_OFFSET = 1;
+        private const int HEADER_OC_GAS_3_HEPERCENT_OFFSET = 2;
+        private const int HEADER_OC_GAS_4_HEPERCENT_OFFSET = 3;
+        private const int HEADER_CC_GAS_0_HEPERCENT_OFFSET = 4;
+        private const int HEADER_CC_GAS_1_HEPERCENT_OFFSET = 5;
+        private const int HEADER_CC_GAS_2_HEPERCENT_OFFSET = 6;
+        private const int HEADER_CC_GAS_3_HEPERCENT_OFFSET = 7;
+        private const int HEADER_CC_GAS_4_HEPERCENT_OFFSET = 8;
+        private const int HEADER_SWITCH_UP_SETTING_OFFSET = 9;
+        private const int HEADER_SWITCH_UP_DEPTH_OFFSET = 10;
+        private const int HEADER_SWITCH_DOWN_SETTING_OFFSET = 11;
+        private const int HEADER_SWITCH_DOWN_DEPTH_OFFSET = 12;
+        private const int HEADER_O2_SENSOR_MODE_OFFSET = 13;
+        private const int HEADER_GRADIENT_FACTOR_LOW = 14;
+        private const int HEADER_GRADIENT_FACTOR_HIGH = 15;
+        private const int HEADER_SURFACE_PRESSURE_1ST_BYTE_OFFSET = 16;
+        private const int HEADER_SURFACE_PRESSURE_2ND_BYTE_OFFSET = 17;
+        private const int HEADER_SERIAL_NUMBER_1ST_BYTE_OFFSET = 18;
+        private const int HEADER_SERIAL_NUMBER_2ND_BYTE_OFFSET = 19;
+        private const int HEADER_SERIAL_NUMBER_3RD_BYTE_OFFSET = 20;
+        private const int HEADER_SERIAL_NUMBER_4TH_BYTE_OFFSET = 21;
+        private const int HEADER_ERROR_FLAGS_0_1ST_BYTE_OFFSET = 1;
+        private const int HEADER_ERROR_FLAGS_0_2ND_BYTE_OFFSET = 2;
+        private const int HEADER_ERROR_FLAGS_0_3RD_BYTE_OFFSET = 3;
+        private const int HEADER_ERROR_FLAGS_0_4TH_BYTE_OFFSET = 4;
+        private const int HEADER_ERROR_FLAGS_1_1ST_BYTE_OFFSET = 5;
+        private const int HEADER_ERROR_FLAGS_1_2ND_BYTE_OFFSET = 6;
+        private const int HEADER_ERROR_FLAGS_1_3RD_BYTE_OFFSET = 7;
+        private const int HEADER_ERROR_FLAGS_1_4TH_BYTE_OFFSET = 8;
+        private const int HEADER_ERROR_ACKS_0_1ST_BYTE_OFFSET = 9;
+        private const int HEADER_ERROR_ACKS_0_2ND_BYTE_OFFSET = 10;
+        private const int HEADER_ERROR_ACKS_0_3RD_BYTE_OFFSET = 11;
+        private const int HEADER_ERROR_ACKS_0_4TH_BYTE_OFFSET = 12;
+        private const int HEADER_ERROR_ACKS_1_1ST_BYTE_OFFSET = 13;
+        private const int HEADER_ERROR_ACKS_1_2ND_BYTE_OFFSET = 14;
+        private const int HEADER_ERROR_ACKS_1_3RD_BYTE_OFFSET = 15;
+        private const int HEADER_ERROR_ACKS_1_4TH_BYTE_OFFSET = 16;
+        private const int HEADER_DECO_MODEL = 18;
+        private const int HEADER_VPMB_CONSERVATISM = 19;
+        private const int HEADER_SOLENOID_DEPTH_COMPENSATION = 20;
+        private const int HEADER_OCSC_MINIMUM_PPO2 = 21;
+        private const int HEADER_OCSC_MAXIMUM_PPO2 = 22;
+        private const int HEADER_OCSC_DECO_PPO2 = 23;
+        private const int HEADER_CC_MINIMUM_PPO2 = 24;
+        private const int HEADER_CC_MAXIMUM_PPO2 = 25;
+        private const int HEADER_SENSOR_DISPLAY = 26;
+        private const int HEADER_DECO_VIOLATED_MESSAGE = 27;
+        private const int HEADER_LAST_STOP_DEPTH = 28;
+        private const int HEADER_END_DIVE_DELAY_1ST_BYTE_OFFSET = 29;
+        private const int HEADER_END_DIVE_DELAY_2ND_BYTE_OFFSET = 30;
+        private const int HEADER_CLOCK_FORMAT = 31;
+        private const int HEADER_TITLE_COLOUR = 1;
+        private const int HEADER_SHOW_PPO2_IN_OC_MODE = 2;
+        private const int HEADER_SALINITY_1ST_BYTE_OFFSET = 3;
+        private const int HEADER_SALINITY_2ND_BYTE_OFFSET = 4;
+        private const int HEADER_GFS_VALUE = 5;
+        private const int HEADER_CALIBRATION_STATUS = 6;
+        private const int HEADER_SENSOR_1_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 7;
+        private const int HEADER_SENSOR_1_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 8;
+        private const int HEADER_SENSOR_2_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 9;
+        private const int HEADER_SENSOR_2_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 10;
+        private const int HEADER_SENSOR_3_CALIBRATION_VALUE_1ST_BYTE_OFFSET = 11;
+        private const int HEADER_SENSOR_3_CALIBRATION_VALUE_2ND_BYTE_OFFSET = 12;
+        private const int HEADER_SENSOR_1_ADC_OFFSET = 13;
+        private const int HEADER_SENSOR_2_ADC_OFFSET = 14;
+        private const int HEADER_SENSOR_3_ADC_OFFSET = 15;
+        private const int HEADER_RMS_TEMP_ENABLED = 16;
+        private const int HEADER_RMS_WARMUP_FLAGS = 17;
+        private const int HEADER_RMS_READY_FLAGS = 18;
+        private const int HEADER_RMS_SCRUBBER_STATE = 19;
+        private const int HEADER_CURRENT_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 20;
+        private const int HEADER_CURRENT_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 21;
+        private const int HEADER_CURRENT_RST_IN_MINUTES_1ST_BYTE_OFFSET = 22;
+        private const int HEADER_CURRENT_RST_IN_MINUTES_2ND_BYTE_OFFSET = 23;
+        private const int HEADER_MINIMUM_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 24;
+        private const int HEADER_MINIMUM_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 25;
+        private const int HEADER_DIVE_TIME_RCT_IN_MINUTES_1ST_BYTE_OFFSET = 26;
+        private const int HEADER_DIVE_TIME_RCT_IN_MINUTES_2ND_BYTE_OFFSET = 27;
+        private const int HEADER_MINIMUM_RST_IN_MINUTES_1ST_BYTE_OFFSET = 28;
+        private const int HEADER_MINIMUM_RST_IN_MINUTES_2ND_BYTE_OFFSET = 29;
+        private const int HEADER_DIVE_TIME_RST_IN_MINUTES_1ST_BYTE_OFFSET = 30;
+        private const int HEADER_DIVE_TIME_RST_IN_MINUTES_2ND_BYTE_OFFSET = 31;
+        private const int HEADER_O2_DECOMPRESSION_MODE = 1;
+        private const int HEADER_REVO_CO2_TEMP_GENDER = 2;
+        private const int HEADER_CO2_TEMP_WEIGHT_1ST_BYTE_OFFSET = 3;
+        private const int HEADER_CO2_TEMP_WEIGHT_2ND_BYTE_OFFSET = 4;
+        private const int HEADER_BATTERY_VOLTAGE_1ST_BYTE_OFFSET = 5;
+        private const int HEADER_BATTERY_VOLTAGE_2ND_BYTE_OFFSET = 6;
+        private const int HEADER_BATTERY_GUAGE_AVAILABLE = 7;
+        private const int HEADER_BATTERY_PERCENTAGE = 8;
+        private const int HEADER_BATTERY_TYPE = 9;
+        private const int HEADER_BATTERY_TYPE_SETTING = 10;
+        private const int HEADER_BATTERY_WARNING_LEVEL_1ST_BYTE_OFFSET = 11;
+        private const int HEADER_BATTERY_WARNING_LEVEL_2ND_BYTE_OFFSET = 12;
+        private const int HEADER_BATTERY_CRITICAL_LEVEL_1ST_BYTE_OFFSET = 13;
+        private const int HEADER_BATTERY_CRITICAL_LEVEL_2ND_BYTE_OFFSET = 14;
+        private const int HEADER_HSI_TRIM_LOCATION_SETTING = 15;
+        private const int HEADER_LOG_VERSION = 16;
+        private const int HEADER_GAS_STATE_1ST_BYTE_OFFSET = 17;
+        private const int HEADER_GAS_STATE_2ND_BYTE_OFFSET = 18;
+        private const int HEADER_CURRENT_TEMPERATURE_UNITS = 19;
+        private const int HEADER_ERROR_FLAGS_2_1ST_BYTE_OFFSET = 20;
+        private const int HEADER_ERROR_FLAGS_2_2ND_BYTE_OFFSET = 21;
+        private const int HEADER_ERROR_FLAGS_2_3RD_BYTE_OFFSET = 22;
+        private const int HEADER_ERROR_FLAGS_2_4TH_BYTE_OFFSET = 23;
+        private const int HEADER_ERROR_ACKS_2_1ST_BYTE_OFFSET = 24;
+        private const int HEADER_ERROR_ACKS_2_2ND_BYTE_OFFSET = 25;
+        private const int HEADER_ERROR_ACKS_2_3RD_BYTE_OFFSET = 26;
+        private const int HEADER_ERROR_ACKS_2_4TH_BYTE_OFFSET = 27;
+        private const int HEADER_AI_MODE = 28;
+        private const int HEADER_GTR_MODE = 29;
+        private const int HEADER_AI_UNIT = 30;
+        private const int HEADER_UNUSED = 31;
+        private const int HEADER_AI_T1_SERIAL_NUMBER_1ST_BYTE_OFFSET = 1;
+        private const int HEADER_AI_T1_SERIAL_NUMBER_2ND_BYTE_OFFSET = 2;
+        private const int HEADER_AI_T1_SERIAL_NUMBER_3RD_BYTE_OFFSET = 3;
+        private const int HEADER_AI_T1_TANK_SIZE_1ST_BYTE_OFFSET = 4;
+        private const int HEADER_AI_T1_TANK_SIZE_2ND_BYTE_OFFSET = 5;
+        private const int HEADER_AI_T1_MAX_PRESSURE_1ST_BYTE_OFFSET = 6;
+        private const int HEADER_AI_T1_MAX_PRESSURE_2ND_BYTE_OFFSET = 7;
+        private const int HEADER_AI_T1_RESERVE_PRESSURE_1ST_BYTE_OFFSET = 8;
+        private const int HEADER_AI_T1_RESERVE_PRESSURE_2ND_BYTE_OFFSET = 9;
+        private const int HEADER_AI_T2_SERIAL_NUMBER_1ST_BYTE_OFFSET = 10;
+        private const int HEADER_AI_T2_SERIAL_NUMBER_2ND_BYTE_OFFSET = 11;
+        private const int HEADER_AI_T2_SERIAL_NUMBER_3RD_BYTE_OFFSET = 12;
+        private const int HEADER_AI_T2_TANK_SIZE_1ST_BYTE_OFFSET = 13;
+        private const int HEADER_AI_T2_TANK_SIZE_2ND_BYTE_OFFSET = 14;
+        private const int HEADER_AI_T2_MAX_PRESSURE_1ST_BYTE_OFFSET = 15;
+        private const int HEADER_AI_T2_MAX_PRESSURE_2ND_BYTE_OFFSET = 16;
+        private const int HEADER_AI_T2_RESERVE_PRESSURE_1ST_BYTE_OFFSET = 17;
+        private const int HEADER_AI_T2_RESERVE_PRESSURE_2ND_BYTE_OFFSET = 18;
+        private const int FINAL_LOG_RECORD_ID_1 = 0;
+        private const int FINAL_LOG_RECORD_ID_2 = 1;
+        private const int FINAL_LOG_SERIAL_1 = 2;
+        private const int FINAL_LOG_SERIAL_2 = 3;
+        private const int FINAL_LOG_SERIAL_3 = 4;
+        private const int FINAL_LOG_SERIAL_4 = 5;
+        private const int FINAL_LOG_NEXT_EEPROM_ADDRESS_1 = 6;
+        private const int FINAL_LOG_NEXT_EEPROM_ADDRESS_2 = 7;
+        private const int FINAL_LOG_NEXT_EEPROM_ADDRESS_3 = 8;
+        private const int FINAL_LOG_CHECKSUM = 9;
+        private const int FINAL_LOG_SOFTWARE_VERSION = 10;
+        private const int FINAL_LOG_COMPUTER_MODEL = 11;
+        private const int FINAL_LOG_LOG_VERSION = 12;
+        private const int FINAL_LOG_PRODUCT = 13;
+        private const int FINAL_LOG_FEATURES_1 = 14;
+        private const int FINAL_LOG_FEATURES_2 = 15;
+
+        private const string HEXADECIMAL_FORMAT = "X2";
+        private const uint DIVE_NUMBER_VALID = 255;
+        private const uint SELECTIVE_LOG_DATA_LENGTH = 32;
+        private const uint FINAL_RECORD_LENGTH = 128;
+        private const uint INFO_EVENTS_LENGTH = 2560;
+        private const int RECORD_TIME_INCREMENT = 10;
+
+        private const uint O2_SENSOR_1_MASK = 1;
+        private const uint O2_SENSOR_2_MASK = 2;
+        private const uint O2_SENSOR_3_MASK = 4;
+        private const uint PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_1ST_BYTE_OFFSET = 16;
+        private const uint PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_2ND_BYTE_OFFSET = 17;
+        private const uint PREDATOR_FRMT_6_CIRCUIT_MASK = 1;
+        private const uint PNF_RECORD_SIZE = 32;
+
+        public DiveLog GetDiveLog(byte[] logData)
+        {
+            DiveLog diveLog = new DiveLog() { DiveLogHeader = new DiveLogHeader(), FinalLog = new FinalLog() { Product = -1 }, DiveLogFooter = new DiveLogFooter() };
+            diveLog.DiveLogHeader.SampleRateMs = 10000;
+            List<DiveLogSample> diveLogSamples = new List<DiveLogSample>();
+            for (uint byteLogOffset = 0; byteLogOffset < logData.Length; byteLogOffset += SELECTIVE_LOG_DATA_LENGTH)
+            {
+                switch ((uint)logData[byteLogOffset])
+                {
+                    case LOG_RECORD_TYPE_OPENING_0:
+                        diveLog = parseOpeningRecord0(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_OPENING_1:
+                        diveLog = parseOpeningRecord1(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_OPENING_2:
+                        diveLog = parseOpeningRecord2(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_OPENING_3:
+                        diveLog = parseOpeningRecord3(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_OPENING_4:          
+                        diveLog = parseOpeningRecord4(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_OPENING_5:
+                        diveLog = parseOpeningRecord5(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_DIVE_SAMPLE:
+                        int stdCalcTimeIncrement = RECORD_TIME_INCREMENT;
+                        int diveSampleTime = diveLogSamples.Count * stdCalcTimeIncrement;
+                        diveLogSamples.Add(parseDiveSample(logData, (uint) byteLogOffset, diveSampleTime));
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_0: // closing record
+                        diveLog = parseClosingRecord0(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_1:
+                        diveLog = parseClosingRecord1(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_2:
+                        diveLog = parseClosingRecord2(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_3:
+                        diveLog = parseClosingRecord3(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_4:
+                        diveLog = parseClosingRecord4(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_CLOSING_5:
+                        diveLog = parseClosingRecord5(logData, (uint) byteLogOffset, diveLog);
+                        break;
+                    case LOG_RECORD_TYPE_FINAL_LOG_BYTE_1:
+                        if (logData[byteLogOffset + 1] != LOG_RECORD_TYPE_FINAL_LOG_BYTE_2)
+                            break;
+                        diveLog = parseFinalLog(logData, (uint) byteLogOffset, diveLog);
+                        byteLogOffset += FINAL_RECORD_LENGTH - SELECTIVE_LOG_DATA_LENGTH;
+                        break;
+                    default:
+                        break;
+                }
+            }
+            diveLog.DiveLogSamples = diveLogSamples;            
+            return diveLog;
+        }
+        private DiveLog parseOpeningRecord0(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            DiveLogHeader logHeader = diveLog.DiveLogHeader;
+
+            logHeader.DiveNumber = System.Convert.ToInt32(logData[offset + HEADER_DIVE_NUMBER_OFFSET_1ST_BYTE] << 8 | logData[offset + HEADER_DIVE_NUMBER_OFFSET_2ND_BYTE]);
+            logHeader.GradientFactorLow = logData[offset + HEADER_GRADIENT_FACTOR_LOW_OFFSET];
+            logHeader.GradientFactorHigh = logData[offset + HEADER_GRADIENT_FACTOR_HIGH_OFFSET];
+            logHeader.SurfaceTime = System.Convert.ToInt32(logData[offset + HEADER_SURFACE_TIME_OFFSET_1ST_BYTE] << 8 | logData[offset + HEADER_SURFACE_TIME_OFFSET_2ND_BYTE]);
+            logHeader.DepthUnitSystem = logData[offset + HEADER_UNIT_SYSTEM_OFFSET];
+            logHeader.InternalBatteryVoltage = logData[offset + HEADER_INTERNAL_BATTERY_VOLTAGE_OFFSET] * 0.1f;
+            logHeader.CnsPercent = System.Convert.ToInt32(logData[offset + HEADER_CNS_PERCENT_OFFSET_1ST_BYTE] << 8 | logData[offset + HEADER_CNS_PERCENT_OFFSET_2ND_BYTE]);
+            logHeader.Timestamp = (uint) logData[offset + HEADER_TIME_STAMP_OFFSET_1ST_BYTE] << 24 |
+                               (uint) logData[offset + HEADER_TIME_STAMP_OFFSET_2ND_BYTE] << 16 |
+                               (uint) logData[offset + HEADER_TIME_STAMP_OFFSET_3RD_BYTE] << 8 |
+                               logData[offset + HEADER_TIME_STAMP_OFFSET_4TH_BYTE];
+            logHeader.O2Sensor1Status = System.Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
+            logHeader.O2Sensor2Status = System.Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
+            logHeader.O2Sensor3Status = System.Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
+            logHeader.LowPPO2Setpoint = (logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET]) / 100;
+            logHeader.HighPPO2Setpoint = (logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET]) / 100;
+            logHeader.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
+
+            // Copy logHeader.FirmwareVersion to diveLog.FinalLog.SoftwareVersion for replacement if diveLog.FinalLog.SoftwareVersion is not present
+            // in the closing record 0.
+            diveLog.FinalLog.SoftwareVersion = (int)logHeader.FirmwareVersion;
+
+            logHeader.OcGas0O2Percent = logData[offset + HEADER_OC_GAS_0_O2PERCENT_OFFSET];
+            logHeader.OcGas1O2Percent = logData[offset + HEADER_OC_GAS_1_O2PERCENT_OFFSET];
+            logHeader.OcGas2O2Percent = logData[offset + HEADER_OC_GAS_2_O2PERCENT_OFFSET];
+            logHeader.OcGas3O2Percent = logData[offset + HEADER_OC_GAS_3_O2PERCENT_OFFSET];
+            logHeader.OcGas4O2Percent = logData[offset + HEADER_OC_GAS_4_O2PERCENT_OFFSET];
+            logHeader.CcGas0O2Percent = logData[offset + HEADER_CC_GAS_0_O2PERCENT_OFFSET];
+            logHeader.CcGas1O2Percent = logData[offset + HEADER_CC_GAS_1_O2PERCENT_OFFSET];
+            logHeader.CcGas2O2Percent = logData[offset + HEADER_CC_GAS_2_O2PERCENT_OFFSET];
+            logHeader.CcGas3O2Percent = logData[offset + HEADER_CC_GAS_3_O2PERCENT_OFFSET];
+            logHeader.CcGas4O2Percent = logData[offset + HEADER_CC_GAS_4_O2PERCENT_OFFSET];
+            logHeader.OcGas0HePercent = logData[offset + HEADER_OC_GAS_0_HEPERCENT_OFFSET];
+            logHeader.OcGas1HePercent = logData[offset + HEADER_OC_GAS_1_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader = logHeader;
+
+            return diveLog;
+        }
+        private DiveLog parseOpeningRecord1(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogHeader.OcGas2HePercent = logData[offset + HEADER_OC_GAS_2_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.OcGas3HePercent = logData[offset + HEADER_OC_GAS_3_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.OcGas4HePercent = logData[offset + HEADER_OC_GAS_4_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.CcGas0HePercent = logData[offset + HEADER_CC_GAS_0_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.CcGas1HePercent = logData[offset + HEADER_CC_GAS_1_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.CcGas2HePercent = logData[offset + HEADER_CC_GAS_2_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.CcGas3HePercent = logData[offset + HEADER_CC_GAS_3_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.CcGas4HePercent = logData[offset + HEADER_CC_GAS_4_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader.SwitchUpSetting = logData[offset + HEADER_SWITCH_UP_SETTING_OFFSET];
+            diveLog.DiveLogHeader.SwitchUpDepth = logData[offset + HEADER_SWITCH_UP_DEPTH_OFFSET];
+            diveLog.DiveLogHeader.SwitchDownSetting = logData[offset + HEADER_SWITCH_DOWN_SETTING_OFFSET];
+            diveLog.DiveLogHeader.SwitchDownDepth = logData[offset + HEADER_SWITCH_DOWN_DEPTH_OFFSET];
+            diveLog.DiveLogHeader.O2SensorMode = logData[offset + HEADER_O2_SENSOR_MODE_OFFSET];
+            diveLog.DiveLogHeader.SurfacePressure = System.Convert.ToInt32(logData[offset + HEADER_SURFACE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SURFACE_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.ComputerSerialNumber = (long)((uint)logData[offset + HEADER_SERIAL_NUMBER_1ST_BYTE_OFFSET] << 24 | (uint)(logData[offset + HEADER_SERIAL_NUMBER_2ND_BYTE_OFFSET] << 16 | logData[offset + HEADER_SERIAL_NUMBER_3RD_BYTE_OFFSET] << 8 | logData[offset + HEADER_SERIAL_NUMBER_4TH_BYTE_OFFSET]));
+            return diveLog;
+
+        }
+        private DiveLog parseOpeningRecord2(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogHeader.ErrorFlags0 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_0_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_0_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_0_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_0_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags1 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_1_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_1_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_1_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_1_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks0 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_0_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_0_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_0_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_0_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks1 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_1_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_1_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_1_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_1_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.DecoModel = logData[offset + HEADER_DECO_MODEL];
+            diveLog.DiveLogHeader.VpmbConservatism = logData[offset + HEADER_VPMB_CONSERVATISM];
+            diveLog.DiveLogHeader.SolenoidDepthCompensation = Convert.ToBoolean(logData[offset + HEADER_SOLENOID_DEPTH_COMPENSATION]);
+            diveLog.DiveLogHeader.OcMinimumPPO2 = logData[offset + HEADER_OCSC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.OcMaximumPPO2 = logData[offset + HEADER_OCSC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.OcDecoPPO2 = logData[offset + HEADER_OCSC_DECO_PPO2] / 100;
+            diveLog.DiveLogHeader.CcMinimumPPO2 = logData[offset + HEADER_CC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.CcMaximumPPO2 = logData[offset + HEADER_CC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.SensorDisplay = logData[offset + HEADER_SENSOR_DISPLAY];
+            diveLog.DiveLogHeader.DecoViolatedDisplayed = Convert.ToBoolean(logData[offset + HEADER_DECO_VIOLATED_MESSAGE]);
+            diveLog.DiveLogHeader.LastStopDepth = logData[offset + HEADER_LAST_STOP_DEPTH];
+            diveLog.DiveLogHeader.EndDiveDelay = Convert.ToInt32(logData[offset + HEADER_END_DIVE_DELAY_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_END_DIVE_DELAY_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.ClockFormat = logData[offset + HEADER_CLOCK_FORMAT];
+
+            return diveLog;
+        }
+        private DiveLog parseOpeningRecord3(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogHeader.TitleColor = logData[offset + HEADER_TITLE_COLOUR];
+            diveLog.DiveLogHeader.ShowOCOnlyPPO2 = Convert.ToBoolean(logData[offset + HEADER_SHOW_PPO2_IN_OC_MODE]);
+            diveLog.DiveLogHeader.Salinity = Convert.ToInt32(logData[offset + HEADER_SALINITY_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SALINITY_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Gfs = logData[offset + HEADER_GFS_VALUE];
+            diveLog.DiveLogHeader.Sensor1Calibrated = Convert.ToBoolean(logData[offset + HEADER_CALIBRATION_STATUS] & O2_SENSOR_1_MASK);
+            diveLog.DiveLogHeader.Sensor2Calibrated = Convert.ToBoolean(logData[offset + HEADER_CALIBRATION_STATUS] & O2_SENSOR_2_MASK);
+            diveLog.DiveLogHeader.Sensor3Calibrated = Convert.ToBoolean(logData[offset + HEADER_CALIBRATION_STATUS] & O2_SENSOR_3_MASK);
+            diveLog.DiveLogHeader.Sensor1CalibrationValue = Convert.ToInt32(logData[offset + HEADER_SENSOR_1_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SENSOR_1_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Sensor2CalibrationValue = Convert.ToInt32(logData[offset + HEADER_SENSOR_2_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SENSOR_2_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Sensor3CalibrationValue = Convert.ToInt32(logData[offset + HEADER_SENSOR_3_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SENSOR_3_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Sensor1ADCOffset = logData[offset + HEADER_SENSOR_1_ADC_OFFSET];
+            diveLog.DiveLogHeader.Sensor2ADCOffset = logData[offset + HEADER_SENSOR_2_ADC_OFFSET];
+            diveLog.DiveLogHeader.Sensor3ADCOffset = logData[offset + HEADER_SENSOR_3_ADC_OFFSET];
+            diveLog.DiveLogHeader.Co2TempEnabled = logData[offset + HEADER_RMS_TEMP_ENABLED];
+            diveLog.DiveLogHeader.Co2TempWarmupFlags = logData[offset + HEADER_RMS_WARMUP_FLAGS];
+            diveLog.DiveLogHeader.Co2TempReadyFlags = logData[offset + HEADER_RMS_READY_FLAGS];
+            diveLog.DiveLogHeader.Co2TempScrubberState = logData[offset + HEADER_RMS_SCRUBBER_STATE];
+            diveLog.DiveLogHeader.Co2TempCurrentRct = Convert.ToInt32(logData[offset + HEADER_CURRENT_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_CURRENT_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Co2TempCurrentRst = Convert.ToInt32(logData[offset + HEADER_CURRENT_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_CURRENT_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Co2TempMinimumRct = Convert.ToInt32(logData[offset + HEADER_MINIMUM_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_MINIMUM_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Co2TempMinimumRctDiveMinutes = Convert.ToInt32(logData[offset + HEADER_DIVE_TIME_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_DIVE_TIME_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Co2TempMinimumRst = Convert.ToInt32(logData[offset + HEADER_MINIMUM_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_MINIMUM_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.Co2TempMinimumRstDiveMinutes = Convert.ToInt32(logData[offset + HEADER_DIVE_TIME_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_DIVE_TIME_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            return diveLog;          
+
+        }
+        private DiveLog parseOpeningRecord4(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogHeader.Mode = logData[offset + HEADER_O2_DECOMPRESSION_MODE];
+            diveLog.DiveLogHeader.Co2TempGender = logData[offset + HEADER_REVO_CO2_TEMP_GENDER];
+            diveLog.DiveLogHeader.Co2TempWeight = Convert.ToInt32(logData[offset + HEADER_CO2_TEMP_WEIGHT_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_CO2_TEMP_WEIGHT_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.InternalBatteryVoltage_d100 = UnitConverter.Round2DecimalPlaces((logData[offset + HEADER_BATTERY_VOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_BATTERY_VOLTAGE_2ND_BYTE_OFFSET]) * 0.01f);
+            diveLog.DiveLogHeader.BatteryGuageAvailable = (logData[offset + HEADER_BATTERY_GUAGE_AVAILABLE] != 0);
+            diveLog.DiveLogHeader.BatteryPercentage = logData[offset + HEADER_BATTERY_PERCENTAGE];
+            diveLog.DiveLogHeader.BatteryType = logData[offset + HEADER_BATTERY_TYPE];
+            diveLog.DiveLogHeader.BatterySetting = logData[offset + HEADER_BATTERY_TYPE_SETTING];
+            diveLog.DiveLogHeader.BatteryWarningLevel = Convert.ToInt32(logData[offset + HEADER_BATTERY_WARNING_LEVEL_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_BATTERY_WARNING_LEVEL_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.BatteryCriticalLevel = Convert.ToInt32(logData[offset + HEADER_BATTERY_CRITICAL_LEVEL_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_BATTERY_CRITICAL_LEVEL_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.HSI_Trim_Location = logData[offset + HEADER_HSI_TRIM_LOCATION_SETTING];
+            diveLog.DiveLogHeader.LogVersion = logData[offset + HEADER_LOG_VERSION];
+            diveLog.FinalLog.LogVersion = diveLog.DiveLogHeader.LogVersion;
+            diveLog.DiveLogHeader.GasState = Convert.ToInt32(logData[offset + HEADER_GAS_STATE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_GAS_STATE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.TempUnitSystem = logData[offset + HEADER_CURRENT_TEMPERATURE_UNITS];            
+            diveLog.DiveLogHeader.ErrorFlags2 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_2_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_2_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_2_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_FLAGS_2_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks2 = new List<bool>();
+            diveLog.DiveLogHeader.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_2_1ST_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_2_2ND_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_2_3RD_BYTE_OFFSET));
+            diveLog.DiveLogHeader.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + HEADER_ERROR_ACKS_2_4TH_BYTE_OFFSET));
+            diveLog.DiveLogHeader.AI_Mode = logData[offset + HEADER_AI_MODE];
+            diveLog.DiveLogHeader.GTR_Mode = logData[offset + HEADER_GTR_MODE];
+            diveLog.DiveLogHeader.AI_Unit = logData[offset + HEADER_AI_UNIT];
+
+            diveLog.DiveLogHeader.DiveSampleUnitSystem = (diveLog.DiveLogHeader.Mode == 7) ? 
+                                                            2 : diveLog.DiveLogHeader.DepthUnitSystem;
+           
+            return diveLog;
+
+
+        }
+        private DiveLog parseOpeningRecord5(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogHeader.AI_T1_SerialNumber = logData[offset + HEADER_AI_T1_SERIAL_NUMBER_1ST_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + HEADER_AI_T1_SERIAL_NUMBER_2ND_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + HEADER_AI_T1_SERIAL_NUMBER_3RD_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT);
+            diveLog.DiveLogHeader.AI_T1_TankSize = Convert.ToInt32(logData[offset + HEADER_AI_T1_TANK_SIZE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T1_TANK_SIZE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.AI_T1_MaxPressure = Convert.ToInt32(logData[offset + HEADER_AI_T1_MAX_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T1_MAX_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.AI_T1_ReservePressure = Convert.ToInt32(logData[offset + HEADER_AI_T1_RESERVE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T1_RESERVE_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.AI_T2_SerialNumber = logData[offset + HEADER_AI_T2_SERIAL_NUMBER_1ST_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + HEADER_AI_T2_SERIAL_NUMBER_2ND_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + HEADER_AI_T2_SERIAL_NUMBER_3RD_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT);
+            diveLog.DiveLogHeader.AI_T2_TankSize = Convert.ToInt32(logData[offset + HEADER_AI_T2_TANK_SIZE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T2_TANK_SIZE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.AI_T2_MaxPressure = Convert.ToInt32(logData[offset + HEADER_AI_T2_MAX_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T2_MAX_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogHeader.AI_T2_ReservePressure = Convert.ToInt32(logData[offset + HEADER_AI_T2_RESERVE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_AI_T2_RESERVE_PRESSURE_2ND_BYTE_OFFSET]);
+
+            return diveLog;
+        }
+        private DiveLogSample parseDiveSample(byte[] logData, uint offset, int time)
+        {
+            DiveLogSample logSample = new DiveLogSample();
+            logSample.Time = time;
+            logSample.DiveSampleIdentifier = 0;
+            logSample.Depth = Convert.ToInt32(logData[offset + DEPTH_1ST_BYTE_OFFSET] << 8 | logData[offset + DEPTH_2ND_BYTE_OFFSET]) * 0.1f;
+            logSample.NextStopDepth = Convert.ToInt32(logData[offset + NEXTSTOPDEPTH_1ST_BYTE_OFFSET] << 8 | logData[offset + NEXTSTOPDEPTH_2ND_BYTE_OFFSET]);
+            logSample.TimeToSurface = Convert.ToInt32(logData[offset + TIMETOSURFACE_1ST_BYTE_OFFSET] << 8 | logData[offset + TIMETOSURFACE_2ND_BYTE_OFFSET]);
+            logSample.AveragePPO2 = logData[offset + AVERAGEPPO2_OFFSET] * 0.01f;
+            logSample.CurrentGasO2Percent = logData[offset + CURRENTGASO2PERCENT_OFFSET];
+            logSample.CurrentGasHePercent = logData[offset + CURRENTGASHEPERCENT_OFFSET];
+            logSample.GasSwitchNeeded = Convert.ToBoolean(logData[offset + GAS_OFFSET] & GASSWITCH_MASK);
+            logSample.ExternalPPO2 = (int)((logData[offset + GAS_OFFSET] >> 1) & EXTERNALPPO2_MASK);
+            logSample.SetPointType = (int)((logData[offset + GAS_OFFSET] >> 2) & SETPOINTTYPE_MASK);
+            logSample.SolenoidFiredCount = (int)((logData[offset + GAS_OFFSET] >> 6) & SOLENOIDFIREDCOUNT_MASK); // SOLENOIDFIREDCOUNT_MASK masks off unwanted bits.
+            logSample.WaterTemperature = logData[offset + WATERTEMPERATURE_OFFSET];
+            logSample.CircuitSwitchType = Convert.ToInt32((logData[offset + GAS_OFFSET] >> 3) & CIRCUIT_MASK);
+            logSample.CircuitSwitchType = (int)((logData[offset + GAS_OFFSET] >> 3) & CIRCUIT_MASK);
+            logSample.CircuitMode = (int)((logData[offset + GAS_OFFSET] >> 4) & CIRCUIT_MASK);
+            logSample.Sensor1Millivolts = (float)logData[offset + SENSOR1MILLIVOLTS_OFFSET];
+            logSample.Sensor2Millivolts = (float)logData[offset + SENSOR2MILLIVOLTS_OFFSET];
+            logSample.Sensor3Millivolts = (float)logData[offset + SENSOR3MILLIVOLTS_OFFSET];
+
+            if (logSample.NextStopDepth == 0)
+            {
+                logSample.CurrentNoDecoLimit = logData[offset + CURRENTNODECOLIMIT_OFFSET];
+            }
+            else
+            {
+                logSample.NextStopTime = logData[offset + CURRENTNODECOLIMIT_OFFSET];
+            }
+
+            int sensor0BatteryData = Convert.ToInt32(logData[offset + WAI_SENSOR_0_1ST_BYTE_OFFSET] << 8 | logData[offset + WAI_SENSOR_0_2ND_BYTE_OFFSET]);
+            logSample.sensor0_data = sensor0BatteryData;
+            logSample.WAISensor0Battery = sensor0BatteryData & 0xF000;
+            logSample.WAISensor0Pressure = (sensor0BatteryData & 0x0FFF) * 2;
+
+            logSample.WAISensorGasTimeRemaining = Convert.ToInt32(logData[offset + WAI_GAS_TIME_REMAIN_SENSOR_OFFSET]);
+
+            int sensor1BatteryData = Convert.ToInt32(logData[offset + WAI_SENSOR_1_1ST_BYTE_OFFSET] << 8 | logData[offset + WAI_SENSOR_1_2ND_BYTE_OFFSET]);
+            logSample.sensor1_data = sensor1BatteryData;
+            logSample.WAISensor1Battery = sensor1BatteryData & 0xF000;
+            logSample.WAISensor1Pressure = (sensor1BatteryData & 0x0FFF) * 2;
+
+            int sacData = Convert.ToInt32(logData[offset + RESPIRATORY_MINUTE_VOLUME_1ST_BYTE_OFFSET] << 8 | logData[offset + RESPIRATORY_MINUTE_VOLUME_2ND_BYTE_OFFSET]);
+            logSample.sac_data = sacData;    // for debugging purposes.
+            logSample.SAC = sacData * 0.01f;
+            logSample.CurrentPPO2SetPoint = logData[offset + CURRENTPPO2SETPOINT_OFFSET];
+            logSample.CentralNervousSystemPercentage = logData[offset + CENTRALNERVOUSSYSTEMPERCENTAGE_OFFSET];
+            logSample.DecoCeiling = logData[offset + DECOCEILING_OFFSET];
+            logSample.Gf99 = logData[offset + GF99_OFFSET];
+            logSample.AtPlusFive = Convert.ToInt32(logData[offset + ATPLUSFIVE_1ST_BYTE_OFFSET] << 8 | logData[offset + ATPLUSFIVE_2ND_BYTE_OFFSET]);
+            logSample.BatteryVoltage = ((logData[offset + BATTERYVOLTAGE_OFFSET_MSB] << 8) | logData[offset + BATTERYVOLTAGE_OFFSET_LSB]) / 100f;
+
+            return logSample;
+        }
+        private DiveLog parseClosingRecord0(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.DiveNumber = 0;
+            diveLog.DiveLogFooter.MaxDiveDepth = Convert.ToInt32(logData[offset + FOOTER_MAX_DIVE_DEPTH_1ST_BYTE] << 8 | logData[offset + FOOTER_MAX_DIVE_DEPTH_2ND_BYTE]) * 0.1f;
+            diveLog.DiveLogFooter.DiveTimeInSeconds = Convert.ToInt32((logData[offset + FOOTER_DIVE_TIME_OFFSET_3RD_BYTE] & 0xFF) | ((logData[offset + FOOTER_DIVE_TIME_OFFSET_2ND_BYTE] & 0xFF) << 8) | ((logData[offset + FOOTER_DIVE_TIME_OFFSET_1ST_BYTE] & 0xF) << 16));
+            diveLog.DiveLogFooter.InternalBatteryVoltage = logData[offset + FOOTER_INTERNAL_BATTERY_VOLTAGE_OFFSET] * 0.1f;
+            diveLog.DiveLogFooter.CnsPercent = Convert.ToInt32(logData[offset + FOOTER_CNS_PERCENT_OFFSET_1ST_BYTE] << 8 | logData[offset + FOOTER_CNS_PERCENT_OFFSET_2ND_BYTE]);
+            diveLog.DiveLogFooter.Timestamp = (uint)logData[offset + FOOTER_TIME_STAMP_OFFSET_1ST_BYTE] << 24 |
+                                                 (uint)logData[offset + FOOTER_TIME_STAMP_OFFSET_2ND_BYTE] << 16 |
+                                                 (uint)logData[offset + FOOTER_TIME_STAMP_OFFSET_3RD_BYTE] << 8 |
+                                                 logData[offset + FOOTER_TIME_STAMP_OFFSET_4TH_BYTE];
+            diveLog.DiveLogFooter.O2Sensor1Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
+            diveLog.DiveLogFooter.O2Sensor2Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
+            diveLog.DiveLogFooter.O2Sensor3Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
+            diveLog.DiveLogFooter.LowPPO2Setpoint = logData[offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET] / 100;
+            diveLog.DiveLogFooter.HighPPO2Setpoint = logData[offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET] / 100;
+            diveLog.DiveLogFooter.FirmwareVersion = "";
+            diveLog.DiveLogFooter.OcGas0O2Percent = logData[offset + FOOTER_OC_GAS_0_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas1O2Percent = logData[offset + FOOTER_OC_GAS_1_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas2O2Percent = logData[offset + FOOTER_OC_GAS_2_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas3O2Percent = logData[offset + FOOTER_OC_GAS_3_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas4O2Percent = logData[offset + FOOTER_OC_GAS_4_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas0O2Percent = logData[offset + FOOTER_CC_GAS_0_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas1O2Percent = logData[offset + FOOTER_CC_GAS_1_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas2O2Percent = logData[offset + FOOTER_CC_GAS_2_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas3O2Percent = logData[offset + FOOTER_CC_GAS_3_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas4O2Percent = logData[offset + FOOTER_CC_GAS_4_O2PERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas0HePercent = logData[offset + FOOTER_OC_GAS_0_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas1HePercent = logData[offset + FOOTER_OC_GAS_1_HEPERCENT_OFFSET];
+
+            return diveLog;
+        }
+        private DiveLog parseClosingRecord1(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.OcGas2HePercent = logData[offset + FOOTER_OC_GAS_2_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas3HePercent = logData[offset + FOOTER_OC_GAS_3_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.OcGas4HePercent = logData[offset + FOOTER_OC_GAS_4_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas0HePercent = logData[offset + FOOTER_CC_GAS_0_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas1HePercent = logData[offset + FOOTER_CC_GAS_1_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas2HePercent = logData[offset + FOOTER_CC_GAS_2_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas3HePercent = logData[offset + FOOTER_CC_GAS_3_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.CcGas4HePercent = logData[offset + FOOTER_CC_GAS_4_HEPERCENT_OFFSET];
+            diveLog.DiveLogFooter.SwitchUpSetting = logData[offset + FOOTER_SWITCH_UP_SETTING_OFFSET];
+            diveLog.DiveLogFooter.SwitchUpDepth = logData[offset + FOOTER_SWITCH_UP_DEPTH_OFFSET];
+            diveLog.DiveLogFooter.SwitchDownSetting = logData[offset + FOOTER_SWITCH_DOWN_SETTING_OFFSET];
+            diveLog.DiveLogFooter.SwitchDownDepth = logData[offset + FOOTER_SWITCH_DOWN_DEPTH_OFFSET];
+            diveLog.DiveLogFooter.O2SensorMode = logData[offset + FOOTER_O2_SENSOR_MODE_OFFSET];
+            diveLog.DiveLogFooter.GradientFactorLow = logData[offset + FOOTER_GRADIENT_FACTOR_LOW];
+            diveLog.DiveLogFooter.GradientFactorHigh = logData[offset + FOOTER_GRADIENT_FACTOR_HIGH];
+            diveLog.DiveLogFooter.SurfacePressure = Convert.ToInt32(logData[offset + FOOTER_SURFACE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_SURFACE_PRESSURE_2ND_BYTE_OFFSET]);
+
+            return diveLog;
+        }
+        private DiveLog parseClosingRecord2(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.ErrorFlags0 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_0_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_0_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_0_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_0_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags1 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_1_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_1_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_1_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_1_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks0 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_0_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_0_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_0_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks0.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_0_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks1 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_1_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_1_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_1_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks1.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_1_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.DecoModel = logData[offset + FOOTER_DECO_MODEL];
+            diveLog.DiveLogFooter.VpmbConservatism = 0; // No Vpm-B conservatism in Predator.
+            diveLog.DiveLogFooter.SolenoidDepthCompensation = (logData[offset + FOOTER_SOLENOID_DEPTH_COMPENSATION] != 0);
+            diveLog.DiveLogFooter.OcMinimumPPO2 = logData[offset + FOOTER_OCSC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogFooter.OcMaximumPPO2 = logData[offset + FOOTER_OCSC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogFooter.OcDecoPPO2 = logData[offset + FOOTER_OCSC_DECO_PPO2] / 100;
+            diveLog.DiveLogFooter.CcMinimumPPO2 = logData[offset + FOOTER_CC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogFooter.CcMaximumPPO2 = logData[offset + FOOTER_CC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogFooter.SensorDisplay = logData[offset + FOOTER_SENSOR_DISPLAY];
+            diveLog.DiveLogFooter.DecoViolatedDisplayed = (logData[offset + FOOTER_DECO_VIOLATED_MESSAGE] != 0);
+            diveLog.DiveLogFooter.LastStopDepth = logData[offset + FOOTER_LAST_STOP_DEPTH];
+            diveLog.DiveLogFooter.EndDiveDelay = Convert.ToInt32(logData[offset + FOOTER_END_DIVE_DELAY_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_END_DIVE_DELAY_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.ClockFormat = logData[offset + FOOTER_CLOCK_FORMAT];
+
+            return diveLog;
+        }
+        private DiveLog parseClosingRecord3(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.TitleColor = logData[offset + FOOTER_TITLE_COLOUR];
+            diveLog.DiveLogFooter.ShowOCOnlyPPO2 = (logData[offset + FOOTER_SHOW_PPO2_IN_OC_MODE] != 0);
+            diveLog.DiveLogFooter.Salinity = Convert.ToInt32(logData[offset + FOOTER_SALINITY_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_SALINITY_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Gfs = logData[offset + FOOTER_GFS_VALUE];
+            diveLog.DiveLogFooter.Sensor1Calibrated = Convert.ToBoolean(logData[offset + FOOTER_CALIBRATION_STATUS] & O2_SENSOR_1_MASK);
+            diveLog.DiveLogFooter.Sensor2Calibrated = Convert.ToBoolean(logData[offset + FOOTER_CALIBRATION_STATUS] & O2_SENSOR_2_MASK);
+            diveLog.DiveLogFooter.Sensor3Calibrated = Convert.ToBoolean(logData[offset + FOOTER_CALIBRATION_STATUS] & O2_SENSOR_3_MASK);
+            diveLog.DiveLogFooter.Sensor1CalibrationValue = Convert.ToInt32(logData[offset + FOOTER_SENSOR_1_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_SENSOR_1_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Sensor2CalibrationValue = Convert.ToInt32(logData[offset + FOOTER_SENSOR_2_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_SENSOR_2_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Sensor3CalibrationValue = Convert.ToInt32(logData[offset + FOOTER_SENSOR_3_CALIBRATION_VALUE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_SENSOR_3_CALIBRATION_VALUE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Sensor1ADCOffset = logData[offset + FOOTER_SENSOR_1_ADC_OFFSET];
+            diveLog.DiveLogFooter.Sensor2ADCOffset = logData[offset + FOOTER_SENSOR_2_ADC_OFFSET];
+            diveLog.DiveLogFooter.Sensor3ADCOffset = logData[offset + FOOTER_SENSOR_3_ADC_OFFSET];
+            diveLog.DiveLogFooter.Co2TempEnabled = logData[offset + FOOTER_RMS_TEMP_ENABLED];
+            diveLog.DiveLogFooter.Co2TempWarmupFlags = logData[offset + FOOTER_RMS_WARMUP_FLAGS];
+            diveLog.DiveLogFooter.Co2TempReadyFlags = logData[offset + FOOTER_RMS_READY_FLAGS];
+            diveLog.DiveLogFooter.Co2TempScrubberState = logData[offset + FOOTER_RMS_SCRUBBER_STATE];
+            diveLog.DiveLogFooter.Co2TempCurrentRct = Convert.ToInt32(logData[offset + FOOTER_CURRENT_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_CURRENT_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Co2TempCurrentRst = Convert.ToInt32(logData[offset + FOOTER_CURRENT_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_CURRENT_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Co2TempMinimumRct = Convert.ToInt32(logData[offset + FOOTER_MINIMUM_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_MINIMUM_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Co2TempMinimumRctDiveMinutes = Convert.ToInt32(logData[offset + FOOTER_DIVE_TIME_RCT_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_DIVE_TIME_RCT_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Co2TempMinimumRst = Convert.ToInt32(logData[offset + FOOTER_MINIMUM_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_MINIMUM_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.Co2TempMinimumRstDiveMinutes = Convert.ToInt32(logData[offset + FOOTER_DIVE_TIME_RST_IN_MINUTES_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_DIVE_TIME_RST_IN_MINUTES_2ND_BYTE_OFFSET]);
+            return diveLog;
+        }
+        private DiveLog parseClosingRecord4(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.Mode = logData[offset + FOOTER_O2_DECOMPRESSION_MODE];
+            diveLog.DiveLogFooter.Co2TempGender = logData[offset + FOOTER_REVO_CO2_TEMP_GENDER];
+            diveLog.DiveLogFooter.Co2TempWeight = Convert.ToInt32(logData[offset + FOOTER_CO2_TEMP_WEIGHT_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_CO2_TEMP_WEIGHT_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.InternalBatteryVoltage_d100 = UnitConverter.Round2DecimalPlaces((logData[offset + FOOTER_BATTERY_VOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_BATTERY_VOLTAGE_2ND_BYTE_OFFSET])*0.01f);
+            diveLog.DiveLogFooter.BatteryGuageAvailable = (logData[offset + FOOTER_BATTERY_GUAGE_AVAILABLE] != 0);
+            diveLog.DiveLogFooter.BatteryPercentage = logData[offset + FOOTER_BATTERY_PERCENTAGE];
+            diveLog.DiveLogFooter.BatteryType = logData[offset + FOOTER_BATTERY_TYPE];
+            diveLog.DiveLogFooter.BatterySetting = logData[offset + FOOTER_BATTERY_TYPE_SETTING];
+            diveLog.DiveLogFooter.BatteryWarningLevel = Convert.ToInt32(logData[offset + FOOTER_BATTERY_WARNING_LEVEL_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_BATTERY_WARNING_LEVEL_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.BatteryCriticalLevel = Convert.ToInt32(logData[offset + FOOTER_BATTERY_CRITICAL_LEVEL_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_BATTERY_CRITICAL_LEVEL_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.HSI_Trim_Location = logData[offset + FOOTER_HSI_TRIM_LOCATION_SETTING];
+            diveLog.DiveLogFooter.LogVersion = logData[offset + FOOTER_LOG_VERSION];
+            diveLog.DiveLogFooter.GasState = Convert.ToInt32(logData[offset + FOOTER_GAS_STATE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_GAS_STATE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.TempUnitSystem = logData[offset + FOOTER_CURRENT_TEMPERATURE_UNITS];
+            diveLog.DiveLogFooter.ErrorFlags2 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_2_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_2_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_2_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorFlags2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_FLAGS_2_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks2 = new List<bool>();
+            diveLog.DiveLogFooter.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_2_1ST_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_2_2ND_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_2_3RD_BYTE_OFFSET));
+            diveLog.DiveLogFooter.ErrorAcks2.AddRange(DiveLogByteErrorUtil.getErrorCodes(logData, offset + FOOTER_ERROR_ACKS_2_4TH_BYTE_OFFSET));
+            diveLog.DiveLogFooter.AI_Mode = logData[offset + FOOTER_AI_MODE];
+            diveLog.DiveLogFooter.GTR_Mode = logData[offset + FOOTER_GTR_MODE];
+            diveLog.DiveLogFooter.AI_Unit = logData[offset + FOOTER_AI_UNIT];
+
+            return diveLog;
+        }
+        private DiveLog parseClosingRecord5(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            diveLog.DiveLogFooter.AI_T1_SerialNumber = logData[offset + FOOTER_AI_T1_SERIAL_NUMBER_1ST_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + FOOTER_AI_T1_SERIAL_NUMBER_2ND_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + FOOTER_AI_T1_SERIAL_NUMBER_3RD_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT);
+            diveLog.DiveLogFooter.AI_T1_TankSize = Convert.ToInt32(logData[offset + FOOTER_AI_T1_TANK_SIZE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T1_TANK_SIZE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.AI_T1_MaxPressure = Convert.ToInt32(logData[offset + FOOTER_AI_T1_MAX_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T1_MAX_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.AI_T1_ReservePressure = Convert.ToInt32(logData[offset + FOOTER_AI_T1_RESERVE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T1_RESERVE_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.AI_T2_SerialNumber = logData[offset + FOOTER_AI_T2_SERIAL_NUMBER_1ST_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + FOOTER_AI_T2_SERIAL_NUMBER_2ND_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT) + logData[offset + FOOTER_AI_T2_SERIAL_NUMBER_3RD_BYTE_OFFSET].ToString(HEXADECIMAL_FORMAT);
+            diveLog.DiveLogFooter.AI_T2_TankSize = Convert.ToInt32(logData[offset + FOOTER_AI_T2_TANK_SIZE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T2_TANK_SIZE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.AI_T2_MaxPressure = Convert.ToInt32(logData[offset + FOOTER_AI_T2_MAX_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T2_MAX_PRESSURE_2ND_BYTE_OFFSET]);
+            diveLog.DiveLogFooter.AI_T2_ReservePressure = Convert.ToInt32(logData[offset + FOOTER_AI_T2_RESERVE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AI_T2_RESERVE_PRESSURE_2ND_BYTE_OFFSET]);
+
+            return diveLog;
+        }
+        private DiveLog parseFinalLog(byte[] logData, uint offset, DiveLog diveLog)
+        {
+            FinalLog finalLog = new FinalLog();
+            finalLog.ComputerSerialNum = CoreParserUtilities.ParseSWByteUtil.GetFinalLogSerialNumber(
+                logData, offset);
+          
+            finalLog.NextEEPROMAddress = Convert.ToUInt32((uint) logData[offset + FINAL_LOG_NEXT_EEPROM_ADDRESS_1] << 16 | (uint) logData[offset + FINAL_LOG_NEXT_EEPROM_ADDRESS_2] << 8 | logData[offset + FINAL_LOG_NEXT_EEPROM_ADDRESS_3]);                        
+            finalLog.LogChecksum = logData[offset + FINAL_LOG_CHECKSUM];
+            finalLog.SoftwareVersion = logData[offset + FINAL_LOG_SOFTWARE_VERSION];
+            finalLog.ComputerModel = logData[offset + FINAL_LOG_COMPUTER_MODEL];
+            finalLog.LogVersion = logData[offset + FINAL_LOG_LOG_VERSION];
+            finalLog.Product = (int)logData[offset + FINAL_LOG_PRODUCT];
+            finalLog.Features = Convert.ToInt32((uint)logData[offset + FINAL_LOG_FEATURES_1] << 8 | logData[offset + FINAL_LOG_FEATURES_2]);
+            diveLog.FinalLog = finalLog;
+            return diveLog;
+        }
+
+    }
+}
