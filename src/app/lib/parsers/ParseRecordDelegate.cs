@@ -1,0 +1,6 @@
+using DiveLogModels;
+
+namespace DiveLogParser
+{
+    public delegate void ParseRecordDelegate(uint recordType, byte[] record, DiveLog diveLog);
+}

@@ -1,0 +1,6 @@
+using DiveLogModels;
+
+namespace DiveLogParser
+{
+    public delegate void ParseSampleDelegate(byte[] record, DiveLogSample sample);
+}
