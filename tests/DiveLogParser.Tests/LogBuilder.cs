@@ -41,5 +41,44 @@ namespace DiveLogParser.Tests
         {
             return parts.SelectMany(part => part).ToArray();
         }
+
+        // A PNF log: opening records 0 (dive number), 4 (log version) and 5 (sample rate), the given records, closing record 0 and the final record
+        public static byte[] PnfLog(int version, int unitSystem, params byte[][] samples)
+        {
+            return Concat(
+                Record(0x10, Word(0x02, 321).Append((0x08, unitSystem)).ToArray()),
+                Record(0x14, (0x10, version)),
+                Record(0x15, Word(0x17, 2000)),
+                Concat(samples),
+                Record(0x20, Word(0x04, 460).Concat(Word(0x07, 600)).ToArray()),
+                FinalRecord(0x12345678, version, 7));
+        }
+
+        public static byte[] Sample(int depth, int temperature)
+        {
+            return Record(0x01, Word(0x01, depth).Append((0x0E, temperature)).ToArray());
+        }
+
+        // A Predator-style dive at offset: the 128-byte opening block, one row a depth, the 128-byte closing block; returns the offset after it.
+        // Rows that reach the end of a full dump's dive area (before the info events and final record) go on at offset 0, as in a ring buffer.
+        public static int PredatorDive(byte[] log, int offset, int diveNumber, int rowLength, params int[] depths)
+        {
+            log[offset] = 0xFF;
+            log[offset + 1] = 0xFF;
+            log[offset + 3] = (byte)diveNumber;
+            offset += 128;
+            foreach (int depth in depths)
+            {
+                offset %= (int)PredatorStyleLogParser.TOTAL_LOG_DATA_LENGTH - 128 - 0xA00;
+                log[offset] = (byte)(depth >> 8);
+                log[offset + 1] = (byte)depth;
+                offset += rowLength;
+            }
+            log[offset] = 0xFF;
+            log[offset + 1] = 0xFE;
+            log[offset + 3] = (byte)diveNumber;
+            log[offset + 5] = 99;
+            return offset + 128;
+        }
     }
 }
