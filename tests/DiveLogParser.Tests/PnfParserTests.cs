@@ -43,7 +43,8 @@ namespace DiveLogParser.Tests
             Assert.Equal(version, diveLog.FinalLog.LogVersion);
         }
 
-        // V10 to V15 and V17 free-dive records hold up to four 8-byte samples (id 0x02, depth, temperature in tenths);
+        // V10 to V15 and V17 free-dive records hold up to four 8-byte samples (id 0x02, depth, temperature in tenths,
+        // ascent rate in tenths, battery voltage in tenths);
         // the temperature is converted from the unit the format logs it in (V11, V12: Fahrenheit; others: Celsius)
         // to the one of the log's unit system (0: metric, Celsius; 1: imperial, Fahrenheit).
         [Theory]
@@ -56,16 +57,20 @@ namespace DiveLogParser.Tests
         [InlineData(17, 0, 250, 25)]
         public void FreeDiveRecordGivesItsSamplesInTheLogsTemperatureUnit(int version, int unitSystem, int temperatureTenths, int expectedTemperature)
         {
-            byte[] freeDive = Record(0x02,
-                Word(0x01, 10).Concat(Word(0x03, temperatureTenths))
-                    .Append((0x08, 0x02)).Concat(Word(0x09, 20)).Concat(Word(0x0B, temperatureTenths))
-                    .Append((0x10, 0x02)).Concat(Word(0x11, 30)).Concat(Word(0x13, temperatureTenths)).ToArray());
+            (int, int)[] FreeDiveSample(int at, int depth) => Word(at + 1, depth).Concat(Word(at + 3, temperatureTenths))
+                .Concat(Word(at + 5, 0xFFF6)).Append((at + 7, 37)).Append((at, 0x02)).ToArray();
+            byte[] freeDive = Record(0x02, FreeDiveSample(0, 10).Concat(FreeDiveSample(8, 20)).Concat(FreeDiveSample(16, 30)).ToArray());
 
             DiveLog diveLog = Parse(PnfLog(version, unitSystem, Sample(50, 20), freeDive));
 
             Assert.Equal(new[] { 5f, 10f, 20f, 30f }, diveLog.DiveLogSamples.Select(sample => sample.Depth));
             Assert.Equal(new[] { 0, 2000, 4000, 6000 }, diveLog.DiveLogSamples.Select(sample => sample.Time));
-            Assert.All(diveLog.DiveLogSamples.Skip(1), sample => Assert.Equal(expectedTemperature, sample.WaterTemperature));
+            Assert.All(diveLog.DiveLogSamples.Skip(1), sample =>
+            {
+                Assert.Equal(expectedTemperature, sample.WaterTemperature);
+                Assert.Equal(-1f, sample.AscentRate);
+                Assert.Equal(3.7f, sample.BatteryVoltage);
+            });
         }
 
         [Theory]

@@ -1024,8 +1024,8 @@
                       Time = startingTime + i * (sampleRate),
                       Depth = Convert.ToInt32(logData[offset + DEPTH_1ST_BYTE_OFFSET] << 8 | logData[offset + DEPTH_2ND_BYTE_OFFSET]),
                       WaterTemperature = (int)UnitConverter.ConvertTemperature(Convert.ToInt32(logData[offset + WATERTEMPERATURE_OFFSET - 11] << 8 | logData[offset + WATERTEMPERATURE_OFFSET - 10]) / 10f, SettingDefinitions.TemperatureUnits.Celsius, SettingDefinitions.ToTemperatureUnits((SettingDefinitions.LengthUnits)headingTemperatureUnit)),
-                      AscentRate = (short)(logData[offset + CURRENTNODECOLIMIT_OFFSET] << 8 | logData[offset + BATTERY_PERCENT_REMAINING_OFFSET]) / 10f,
-                      BatteryVoltage = logData[offset + GAS_OFFSET] / 10f,
+                      AscentRate = (short)(logData[offset + TIMETOSURFACE_1ST_BYTE_OFFSET] << 8 | logData[offset + TIMETOSURFACE_2ND_BYTE_OFFSET]) / 10f,
+                      BatteryVoltage = logData[offset + AVERAGEPPO2_OFFSET] / 10f,
                   };
   
                   result.Add(diveLogSample);
