@@ -24,6 +24,7 @@ namespace DiveLogParser.Tests
             byte[] log = Dump(FullLength, 5, 3);
             int end = PredatorDive(log, 0, 5, 16, 100, 200, 300);
             PredatorDive(log, 4096, 6, 16, 150);
+            log[4096 + 128 + 0x0B] = 0x10; // gas byte of dive 6's sample: bit 4, open circuit
 
             List<DiveLog> diveLogs = PredatorStyleLogParser.GetDiveLogs(log);
             List<byte[]> split = PredatorStyleLogParser.SplitData(log).ToList();
@@ -34,6 +35,8 @@ namespace DiveLogParser.Tests
             Assert.Equal(new[] { 0, 10, 20 }, diveLogs[0].DiveLogSamples.Select(sample => sample.Time));
             Assert.Equal(new[] { 15f }, diveLogs[1].DiveLogSamples.Select(sample => sample.Depth));
             Assert.Equal(99, diveLogs[1].DiveLogFooter.MaxDiveDepth);
+            Assert.Equal((int)DiveLogEnums.OperatingMode.ClosedCircuit, diveLogs[0].DiveLogHeader.Mode);
+            Assert.Equal((int)DiveLogEnums.OperatingMode.OpenCircuit, diveLogs[1].DiveLogHeader.Mode);
             Assert.Equal(0xCAFEBABEu, diveLogs[1].FinalLog.ComputerSerialNum);
             Assert.Equal(5, new PredatorStyleLogParser().GetDiveLog(log).DiveLogHeader.DiveNumber);
             Assert.Equal(2, split.Count);
