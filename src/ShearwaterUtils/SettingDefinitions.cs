@@ -2,11 +2,10 @@ namespace ShearwaterUtils
 {
     public class SettingDefinitions
     {
-        // Values of the unit system byte of the opening record; Feet_Fsw is the sample unit system of helmet dives
+        // Values of the unit system byte of the opening record (1 is imperial); Feet_Fsw is the sample unit system of helmet dives
         public enum LengthUnits
         {
             Metres = 0,
-            Feet = 1,
             Feet_Fsw = 2
         }
 
