@@ -56,8 +56,8 @@ namespace DiveLogModels
         public int CcGas3O2Percent { get; set; }
         public int CcGas4HePercent { get; set; }
         public int CcGas4O2Percent { get; set; }
-        public int CcMaximumPPO2 { get; set; }
-        public int CcMinimumPPO2 { get; set; }
+        public float CcMaximumPPO2 { get; set; }
+        public float CcMinimumPPO2 { get; set; }
         public int ClockFormat { get; set; }
         public int CnsPercent { get; set; }
         public int Co2TempCurrentRct { get; set; }
@@ -99,7 +99,7 @@ namespace DiveLogModels
         public int GradientFactorHigh { get; set; }
         public int GradientFactorLow { get; set; }
         public int GTR_Mode { get; set; }
-        public int HighPPO2Setpoint { get; set; }
+        public float HighPPO2Setpoint { get; set; }
         public int HSI_Trim_Location { get; set; }
         public float InternalBatteryVoltage { get; set; }
         public float InternalBatteryVoltage_d100 { get; set; }
@@ -109,7 +109,7 @@ namespace DiveLogModels
         public int LogVersion { get; set; }
         public int LowNdlAlertEnabled { get; set; }
         public int LowNdlAlertValueInMinutes { get; set; }
-        public int LowPPO2Setpoint { get; set; }
+        public float LowPPO2Setpoint { get; set; }
         public float MaxAscentMbarPerMinute { get; set; }
         public float MaxDescentMbarPerMinute { get; set; }
         public float MaxDiveDepth { get; set; }
@@ -118,7 +118,7 @@ namespace DiveLogModels
         public bool O2Sensor2Status { get; set; }
         public bool O2Sensor3Status { get; set; }
         public int O2SensorMode { get; set; }
-        public int OcDecoPPO2 { get; set; }
+        public float OcDecoPPO2 { get; set; }
         public int OcGas0HePercent { get; set; }
         public int OcGas0O2Percent { get; set; }
         public int OcGas1HePercent { get; set; }
@@ -129,8 +129,8 @@ namespace DiveLogModels
         public int OcGas3O2Percent { get; set; }
         public int OcGas4HePercent { get; set; }
         public int OcGas4O2Percent { get; set; }
-        public int OcMaximumPPO2 { get; set; }
-        public int OcMinimumPPO2 { get; set; }
+        public float OcMaximumPPO2 { get; set; }
+        public float OcMinimumPPO2 { get; set; }
         public int OCRecSubMode { get; set; }
         public int Oem { get; set; }
         public int RemainingStackTimeInSeconds { get; set; }

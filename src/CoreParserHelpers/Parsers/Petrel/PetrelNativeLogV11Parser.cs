@@ -634,8 +634,8 @@ namespace DiveLogParser
             diveLogHeader.O2Sensor1Status = Convert.ToBoolean(logData[(int) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
             diveLogHeader.O2Sensor2Status = Convert.ToBoolean(logData[(int) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
             diveLogHeader.O2Sensor3Status = Convert.ToBoolean(logData[(int) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
-            diveLogHeader.LowPPO2Setpoint = logData[(int) offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100;
-            diveLogHeader.HighPPO2Setpoint = logData[(int) offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100;
+            diveLogHeader.LowPPO2Setpoint = logData[(int) offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100f;
+            diveLogHeader.HighPPO2Setpoint = logData[(int) offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
             diveLogHeader.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
             diveLog.FinalLog.SoftwareVersion = (int)diveLogHeader.FirmwareVersion;
             diveLogHeader.OcGas0O2Percent = logData[(int) offset + HEADER_OC_GAS_0_O2PERCENT_OFFSET];
