@@ -665,7 +665,7 @@ namespace DiveLogParser
                         diveLog = parseOpeningRecord8(byteData, offset, diveLog);
                         break;
                     case LOG_RECORD_TYPE_DIVE_SAMPLE:
-                        var newDiveLogSample = parseDiveSample(byteData, offset, newDiveLogSampleList.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
+                        var newDiveLogSample = parseDiveSample(byteData, offset, diveSampleCount * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
                         newDiveLogSampleList.Add(newDiveLogSample);
                         diveSampleCount++;
                         break;
@@ -759,10 +759,10 @@ namespace DiveLogParser
                 logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
 
             diveLogHeader.LowPPO2Setpoint =
-                logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100;
+                logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100f;
 
             diveLogHeader.HighPPO2Setpoint =
-                logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100;
+                logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
 
             diveLogHeader.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
             diveLog.FinalLog.SoftwareVersion = (int)diveLogHeader.FirmwareVersion;
@@ -904,11 +904,11 @@ namespace DiveLogParser
             diveLog.DiveLogHeader.DecoModel = logData[offset + HEADER_DECO_MODEL];
             diveLog.DiveLogHeader.VpmbConservatism = logData[offset + HEADER_VPMB_CONSERVATISM];
             diveLog.DiveLogHeader.SolenoidDepthCompensation = logData[offset + HEADER_SOLENOID_DEPTH_COMPENSATION] != 0;
-            diveLog.DiveLogHeader.OcMinimumPPO2 = logData[offset + HEADER_OCSC_MINIMUM_PPO2] / 100;
-            diveLog.DiveLogHeader.OcMaximumPPO2 = logData[offset + HEADER_OCSC_MAXIMUM_PPO2] / 100;
-            diveLog.DiveLogHeader.OcDecoPPO2 = logData[offset + HEADER_OCSC_DECO_PPO2] / 100;
-            diveLog.DiveLogHeader.CcMinimumPPO2 = logData[offset + HEADER_CC_MINIMUM_PPO2] / 100;
-            diveLog.DiveLogHeader.CcMaximumPPO2 = logData[offset + HEADER_CC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.OcMinimumPPO2 = logData[offset + HEADER_OCSC_MINIMUM_PPO2] / 100f;
+            diveLog.DiveLogHeader.OcMaximumPPO2 = logData[offset + HEADER_OCSC_MAXIMUM_PPO2] / 100f;
+            diveLog.DiveLogHeader.OcDecoPPO2 = logData[offset + HEADER_OCSC_DECO_PPO2] / 100f;
+            diveLog.DiveLogHeader.CcMinimumPPO2 = logData[offset + HEADER_CC_MINIMUM_PPO2] / 100f;
+            diveLog.DiveLogHeader.CcMaximumPPO2 = logData[offset + HEADER_CC_MAXIMUM_PPO2] / 100f;
             diveLog.DiveLogHeader.SensorDisplay = logData[offset + HEADER_SENSOR_DISPLAY];
             diveLog.DiveLogHeader.DecoViolatedDisplayed = logData[offset + HEADER_DECO_VIOLATED_MESSAGE] != 0;
             diveLog.DiveLogHeader.LastStopDepth = logData[offset + HEADER_LAST_STOP_DEPTH];
@@ -1517,10 +1517,10 @@ namespace DiveLogParser
                 diveLog.DiveLogFooter.O2Sensor3Status = Convert.ToBoolean(
                         logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & 0x04);
 
-                diveLog.DiveLogFooter.LowPPO2Setpoint = (logData[offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET] / 100);
+                diveLog.DiveLogFooter.LowPPO2Setpoint = (logData[offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET] / 100f);
 
                 diveLog.DiveLogFooter.HighPPO2Setpoint =
-                    (logData[offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET] / 100);
+                    (logData[offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET] / 100f);
 
                 diveLog.DiveLogFooter.FirmwareVersion = "";
 
@@ -1678,14 +1678,14 @@ namespace DiveLogParser
                                                                   FOOTER_SOLENOID_DEPTH_COMPENSATION] != 0;
 
                 diveLog.DiveLogFooter.OcMinimumPPO2 =
-                    logData[offset + FOOTER_OCSC_MINIMUM_PPO2] / 100;
+                    logData[offset + FOOTER_OCSC_MINIMUM_PPO2] / 100f;
 
                 diveLog.DiveLogFooter.OcMaximumPPO2 =
-                    logData[offset + FOOTER_OCSC_MAXIMUM_PPO2] / 100;
+                    logData[offset + FOOTER_OCSC_MAXIMUM_PPO2] / 100f;
 
-                diveLog.DiveLogFooter.OcDecoPPO2 = logData[offset + FOOTER_OCSC_DECO_PPO2] / 100;
-                diveLog.DiveLogFooter.CcMinimumPPO2 = logData[offset + FOOTER_CC_MINIMUM_PPO2] / 100;
-                diveLog.DiveLogFooter.CcMaximumPPO2 = logData[offset + FOOTER_CC_MAXIMUM_PPO2] / 100;
+                diveLog.DiveLogFooter.OcDecoPPO2 = logData[offset + FOOTER_OCSC_DECO_PPO2] / 100f;
+                diveLog.DiveLogFooter.CcMinimumPPO2 = logData[offset + FOOTER_CC_MINIMUM_PPO2] / 100f;
+                diveLog.DiveLogFooter.CcMaximumPPO2 = logData[offset + FOOTER_CC_MAXIMUM_PPO2] / 100f;
                 diveLog.DiveLogFooter.SensorDisplay = logData[offset + FOOTER_SENSOR_DISPLAY];
                 diveLog.DiveLogFooter.DecoViolatedDisplayed = logData[offset + FOOTER_DECO_VIOLATED_MESSAGE] != 0;
                 diveLog.DiveLogFooter.LastStopDepth = logData[offset + FOOTER_LAST_STOP_DEPTH];
@@ -1872,7 +1872,7 @@ namespace DiveLogParser
                     logData[offset + FOOTER_AI_T2_RESERVE_PRESSURE_1ST_BYTE_OFFSET] << 8 |
                     logData[offset + FOOTER_AI_T2_RESERVE_PRESSURE_2ND_BYTE_OFFSET]);
 
-            diveLog.DiveLogFooter.AverageSacPSIPerMin = (int)ParsingUtil.ParseQuad(
+            diveLog.DiveLogFooter.AverageSacPSIPerMin = (int)ParsingUtil.ParseWord(
                                                             logData,
                                                             offset + FOOTER_BLOCK5_AVERAGE_SAC_1ST_BYTE_OFFSET) / 100f;
 
