@@ -605,8 +605,8 @@ namespace DiveLogParser
             header.O2Sensor1Status = Convert.ToBoolean(logData[(Int32) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
             header.O2Sensor2Status = Convert.ToBoolean(logData[(Int32) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
             header.O2Sensor3Status = Convert.ToBoolean(logData[(Int32) offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
-            header.LowPPO2Setpoint = (logData[(Int32) offset + HEADER_LOW_PPO2_SET_POINT_OFFSET]) / 100;
-            header.HighPPO2Setpoint = (logData[(Int32) offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET]) / 100;
+            header.LowPPO2Setpoint = (logData[(Int32) offset + HEADER_LOW_PPO2_SET_POINT_OFFSET]) / 100.0f;
+            header.HighPPO2Setpoint = (logData[(Int32) offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET]) / 100.0f;
             header.FirmwareVersion = logData[(Int32) offset + HEADER_FIRMWARE_VERSION_OFFSET];
             diveLog.FinalLog.SoftwareVersion = (int) header.FirmwareVersion;
 
@@ -698,19 +698,19 @@ namespace DiveLogParser
             diveLog.DiveLogHeader.SolenoidDepthCompensation = (logData[(Int32) offset + HEADER_SOLENOID_DEPTH_COMPENSATION] == 0) ? false : true;
 
             //header.ocsc_minimum_ppo2
-            diveLog.DiveLogHeader.OcMinimumPPO2 = logData[(Int32) offset + HEADER_OCSC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.OcMinimumPPO2 = logData[(Int32) offset + HEADER_OCSC_MINIMUM_PPO2] / 100.0f;
 
             //header.ocsc_maximum_ppo2
-            diveLog.DiveLogHeader.OcMaximumPPO2 = logData[(Int32) offset + HEADER_OCSC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.OcMaximumPPO2 = logData[(Int32) offset + HEADER_OCSC_MAXIMUM_PPO2] / 100.0f;
 
             //header.ocsc_deco_ppo2
-            diveLog.DiveLogHeader.OcDecoPPO2 = logData[(Int32) offset + HEADER_OCSC_DECO_PPO2] / 100;
+            diveLog.DiveLogHeader.OcDecoPPO2 = logData[(Int32) offset + HEADER_OCSC_DECO_PPO2] / 100.0f;
 
             //header.cc_minimum_ppo2
-            diveLog.DiveLogHeader.CcMinimumPPO2 = logData[(Int32) offset + HEADER_CC_MINIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.CcMinimumPPO2 = logData[(Int32) offset + HEADER_CC_MINIMUM_PPO2] / 100.0f;
 
             //header.cc_maximum_ppo2
-            diveLog.DiveLogHeader.CcMaximumPPO2 = logData[(Int32) offset + HEADER_CC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogHeader.CcMaximumPPO2 = logData[(Int32) offset + HEADER_CC_MAXIMUM_PPO2] / 100.0f;
 
             //header.sensor_display
             diveLog.DiveLogHeader.SensorDisplay = logData[(Int32) offset + HEADER_SENSOR_DISPLAY];
@@ -983,8 +983,8 @@ namespace DiveLogParser
             diveLog.DiveLogFooter.O2Sensor1Status = Convert.ToBoolean(logData[(Int32) offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
             diveLog.DiveLogFooter.O2Sensor2Status = Convert.ToBoolean(logData[(Int32) offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
             diveLog.DiveLogFooter.O2Sensor3Status = Convert.ToBoolean(logData[(Int32) offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
-            diveLog.DiveLogFooter.LowPPO2Setpoint = (logData[(Int32) offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET]) / 100;
-            diveLog.DiveLogFooter.HighPPO2Setpoint = (logData[(Int32) offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET]) / 100;
+            diveLog.DiveLogFooter.LowPPO2Setpoint = (logData[(Int32) offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET]) / 100.0f;
+            diveLog.DiveLogFooter.HighPPO2Setpoint = (logData[(Int32) offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET]) / 100.0f;
             diveLog.DiveLogFooter.FirmwareVersion = "";
             diveLog.DiveLogFooter.OcGas0O2Percent = logData[(Int32) offset + FOOTER_OC_GAS_0_O2PERCENT_OFFSET];
             diveLog.DiveLogFooter.OcGas1O2Percent = logData[(Int32) offset + FOOTER_OC_GAS_1_O2PERCENT_OFFSET];
@@ -1053,11 +1053,11 @@ namespace DiveLogParser
             diveLog.DiveLogFooter.DecoModel = logData[(Int32) offset + FOOTER_DECO_MODEL];
             diveLog.DiveLogFooter.VpmbConservatism = 0;
             diveLog.DiveLogFooter.SolenoidDepthCompensation = (logData[(Int32) offset + FOOTER_SOLENOID_DEPTH_COMPENSATION] != 0) ? true : false;
-            diveLog.DiveLogFooter.OcMinimumPPO2 = logData[(Int32) offset + FOOTER_OCSC_MINIMUM_PPO2] / 100;
-            diveLog.DiveLogFooter.OcMaximumPPO2 = logData[(Int32) offset + FOOTER_OCSC_MAXIMUM_PPO2] / 100;
-            diveLog.DiveLogFooter.OcDecoPPO2 = logData[(Int32) offset + FOOTER_OCSC_DECO_PPO2] / 100;
-            diveLog.DiveLogFooter.CcMinimumPPO2 = logData[(Int32) offset + FOOTER_CC_MINIMUM_PPO2] / 100;
-            diveLog.DiveLogFooter.CcMaximumPPO2 = logData[(Int32) offset + FOOTER_CC_MAXIMUM_PPO2] / 100;
+            diveLog.DiveLogFooter.OcMinimumPPO2 = logData[(Int32) offset + FOOTER_OCSC_MINIMUM_PPO2] / 100.0f;
+            diveLog.DiveLogFooter.OcMaximumPPO2 = logData[(Int32) offset + FOOTER_OCSC_MAXIMUM_PPO2] / 100.0f;
+            diveLog.DiveLogFooter.OcDecoPPO2 = logData[(Int32) offset + FOOTER_OCSC_DECO_PPO2] / 100.0f;
+            diveLog.DiveLogFooter.CcMinimumPPO2 = logData[(Int32) offset + FOOTER_CC_MINIMUM_PPO2] / 100.0f;
+            diveLog.DiveLogFooter.CcMaximumPPO2 = logData[(Int32) offset + FOOTER_CC_MAXIMUM_PPO2] / 100.0f;
             diveLog.DiveLogFooter.SensorDisplay = logData[(Int32) offset + FOOTER_SENSOR_DISPLAY];
             diveLog.DiveLogFooter.DecoViolatedDisplayed = (logData[(Int32) offset + FOOTER_DECO_VIOLATED_MESSAGE] != 0) ? true : false;
             diveLog.DiveLogFooter.LastStopDepth = logData[(Int32) offset + FOOTER_LAST_STOP_DEPTH];
