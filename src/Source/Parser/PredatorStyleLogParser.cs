@@ -1262,7 +1262,12 @@ namespace DiveLogParser
         /// <returns>System.Byte[].</returns>
         private static byte[] ExtractDiscreetLogDataLoop(byte[] logData, uint startPosition, uint endPosition)
         {
-            uint diveLogStartByte = TOTAL_LOG_DATA_LENGTH - startPosition;
+            uint logRegionEnd = TOTAL_LOG_DATA_LENGTH - FINAL_RECORD_LENGTH;
+            if (GetLogVersion(logData) >= 4 && !isSelectiveDive(logData))
+            {
+                logRegionEnd -= INFO_EVENTS_LENGTH;
+            }
+            uint diveLogStartByte = logRegionEnd - startPosition;
             uint diveLogEndByte = endPosition;
             byte[] diveLogData = new byte[diveLogStartByte + diveLogEndByte];
             Array.Copy(logData, startPosition, diveLogData, 0, diveLogStartByte);
@@ -1496,7 +1501,7 @@ namespace DiveLogParser
             if (logVersion >= 4)
             {
                 
-                diveLogFooter.SurfacePressure = logData[offset + FOOTER_SURFACEPRESSURE_OFFSET];
+                diveLogFooter.SurfacePressure = Convert.ToInt32(logData[offset + HEADER_SURFACE_PRESSURE_1ST_BYTE_OFFSET] << 8 | logData[offset + HEADER_SURFACE_PRESSURE_2ND_BYTE_OFFSET]);
                 diveLogFooter.CurrentEventLogNumber = logData[offset + FOOTER_CURRENTEVENTLOGNUMBER_OFFSET];
                 diveLogFooter.AverageDiveDepth = Convert.ToInt32(logData[offset + FOOTER_AVERAGEDIVEDEPTH_1ST_BYTE_OFFSET] << 8 | logData[offset + FOOTER_AVERAGEDIVEDEPTH_2ND_BYTE_OFFSET]);
                 
@@ -1670,7 +1675,7 @@ namespace DiveLogParser
             if (isSelectiveDive(logData))
             {
                 // As part of v3, Battery voltage moved from position 10 to 16-17 and we are overwriting what we read in 10 which is actually garbage data.
-                diveLogSample.BatteryVoltage = (float)((logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_2ND_BYTE_OFFSET]) / 100);
+                diveLogSample.BatteryVoltage = (float)((logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_2ND_BYTE_OFFSET]) / 100f);
             }
             if (logVersion > 6)
             {
