@@ -1313,8 +1313,8 @@ namespace DiveLogParser
             diveLogHeader.O2Sensor3Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK); ;
 
             // Convert from  1/100th pressure to whole pressure;
-            diveLogHeader.LowPPO2Setpoint = logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100; ;
-            diveLogHeader.HighPPO2Setpoint = logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100;
+            diveLogHeader.LowPPO2Setpoint = logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100f; ;
+            diveLogHeader.HighPPO2Setpoint = logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
 
             diveLogHeader.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
 
@@ -1367,11 +1367,11 @@ namespace DiveLogParser
                 diveLogHeader.SolenoidDepthCompensation = (logData[offset + HEADER_SOLENOID_DEPTH_COMPENSATION_OFFSET] == 0 ? false : true);
 
                 // Convert from  1/100th pressure to whole pressure;
-                diveLogHeader.OcMinimumPPO2 = logData[offset + HEADER_OC_MINIMUM_PPO2_OFFSET] / 100;
-                diveLogHeader.OcMaximumPPO2 = logData[offset + HEADER_OC_MAXIMUM_PPO2_OFFSET] / 100;
-                diveLogHeader.OcDecoPPO2 = logData[offset + HEADER_OC_DECO_PPO2_OFFSET] / 100;
-                diveLogHeader.CcMinimumPPO2 = logData[offset + HEADER_CC_MINIMUM_PPO2_OFFSET] / 100;
-                diveLogHeader.CcMaximumPPO2 = logData[offset + HEADER_CC_MAXIMUM_PPO2_OFFSET] / 100;
+                diveLogHeader.OcMinimumPPO2 = logData[offset + HEADER_OC_MINIMUM_PPO2_OFFSET] / 100f;
+                diveLogHeader.OcMaximumPPO2 = logData[offset + HEADER_OC_MAXIMUM_PPO2_OFFSET] / 100f;
+                diveLogHeader.OcDecoPPO2 = logData[offset + HEADER_OC_DECO_PPO2_OFFSET] / 100f;
+                diveLogHeader.CcMinimumPPO2 = logData[offset + HEADER_CC_MINIMUM_PPO2_OFFSET] / 100f;
+                diveLogHeader.CcMaximumPPO2 = logData[offset + HEADER_CC_MAXIMUM_PPO2_OFFSET] / 100f;
 
                 diveLogHeader.SensorDisplay = logData[offset + HEADER_SENSOR_DISPLAY_OFFSET];
                 diveLogHeader.DecoViolatedDisplayed = (logData[offset + HEADER_DECO_VIOLATED_DISPLAY_OFFSET] == 0 ? false : true);
@@ -1461,8 +1461,8 @@ namespace DiveLogParser
             diveLogFooter.O2Sensor3Status = Convert.ToBoolean(logData[offset + FOOTER_O2SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK); ;
 
             // Convert from  1/100th pressure to whole pressure;
-            diveLogFooter.LowPPO2Setpoint = logData[offset + FOOTER_LOWPPO2SETPOINT_OFFSET] / 100;
-            diveLogFooter.HighPPO2Setpoint = logData[offset + FOOTER_HIGHPPO2SETPOINT_OFFSET] / 100;
+            diveLogFooter.LowPPO2Setpoint = logData[offset + FOOTER_LOWPPO2SETPOINT_OFFSET] / 100f;
+            diveLogFooter.HighPPO2Setpoint = logData[offset + FOOTER_HIGHPPO2SETPOINT_OFFSET] / 100f;
             //Firmware Version is in the wrong byte position for Footer and causes a bit shifting error.
 
             diveLogFooter.OcGas0O2Percent = logData[offset + FOOTER_OCGAS0O2PERCENT_OFFSET];
