@@ -527,10 +527,10 @@ namespace DiveLogParser
 						diveLog = parseOpeningRecord6(logData, offset, diveLog);
 						break;
 					case LOG_RECORD_TYPE_DIVE_SAMPLE:
-						diveLogSamples.Add(parseDiveSample(logData, offset, diveLogSamples.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode));
+						diveLogSamples.Add(parseDiveSample(logData, offset, diveLogSamples.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode));
 						break;
 					case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-						diveLogSamples.AddRange(parseFreeDiveSample(logData, offset, diveLogSamples.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+						diveLogSamples.AddRange(parseFreeDiveSample(logData, offset, diveLogSamples.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
 						break;
 					case LOG_RECORD_TYPE_CLOSING_0:
 						diveLog = parseClosingRecord0(logData, offset, diveLog);

@@ -684,12 +684,12 @@ namespace DiveLogParser
 
                     // Sample record
                     case LOG_RECORD_TYPE_DIVE_SAMPLE:
-                        DiveLogModels.DiveLogSample sample = parseDiveSample(byteData, index, samples.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
+                        DiveLogModels.DiveLogSample sample = parseDiveSample(byteData, index, validSamples * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
                         samples.Add(sample);
                         validSamples++;
                         break;
                     case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-                        samples.AddRange(parseFreeDiveSample(byteData, index, samples.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+                        samples.AddRange(parseFreeDiveSample(byteData, index, samples.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
                         break;
                     case LOG_RECORD_TYPE_DIVE_SAMPLE_EXT:
                         samples[samples.Count - 1] = ParseSampleExtension(byteData, index, diveLog.DiveLogHeader.AI_Mode, samples[samples.Count - 1]);

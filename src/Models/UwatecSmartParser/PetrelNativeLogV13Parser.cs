@@ -603,12 +603,12 @@
                           diveLog = parseOpeningRecord7(logData, j, diveLog);
                           break;
                       case LOG_RECORD_TYPE_DIVE_SAMPLE:
-                          DiveLogSample diveLogSample = parseDiveSample(logData, j, sampleList.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
+                          DiveLogSample diveLogSample = parseDiveSample(logData, j, sampleCount * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
                           sampleList.Add(diveLogSample);
                           sampleCount++;
                           break;
                       case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-                          sampleList.AddRange(parseFreeDiveSample(logData, j, sampleList.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+                          sampleList.AddRange(parseFreeDiveSample(logData, j, sampleList.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
                           break;
                       case LOG_RECORD_TYPE_DIVE_SAMPLE_EXT:
                           sampleList[sampleList.Count - 1] = ParseSampleExtensionV13(logData, j, sampleList[sampleList.Count - 1]);

@@ -541,7 +541,7 @@ namespace DiveLogParser
                         break;
                     case LOG_RECORD_TYPE_DIVE_SAMPLE:
                         logSample.Add(parseDiveSample(logData, offset, 
-                                                      logSample.Count * diveLog.DiveLogHeader.SampleRateMs,
+                                                      logSample.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs,
                                                       diveLog.DiveLogHeader.AI_Mode,
                                                       diveLog.DiveLogHeader.Oem));
                         break;
@@ -549,7 +549,7 @@ namespace DiveLogParser
                         {
                             logSample.AddRange(
                                 parseFreeDiveSample(logData, offset, 
-                                                    logSample.Count * diveLog.DiveLogHeader.SampleRateMs,
+                                                    logSample.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs,
                                                     diveLog.DiveLogHeader.SampleRateMs,
                                                     diveLog.DiveLogHeader.DepthUnitSystem));
                             break;

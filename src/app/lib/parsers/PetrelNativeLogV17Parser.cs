@@ -952,7 +952,7 @@ namespace DiveLogParser
 #region SAMPLES
                     case LOG_RECORD_TYPE_DIVE_SAMPLE:
                         {
-                            var diveLogRecord = parseDiveSample(byteData, i, logRecords.Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
+                            var diveLogRecord = parseDiveSample(byteData, i, nSampleRecords * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.AI_Mode, diveLog.DiveLogHeader.DecoModel);
 
                             logRecords.Add(diveLogRecord);
                             
@@ -967,7 +967,7 @@ namespace DiveLogParser
                             var diveLogRecords = parseFreeDiveSample(
                                 byteData,
                                 i,
-                                logRecords.Count * diveLog.DiveLogHeader.SampleRateMs,
+                                logRecords.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs,
                                 diveLog.DiveLogHeader.SampleRateMs,
                                 diveLog.DiveLogHeader.DepthUnitSystem
                             );
@@ -983,7 +983,7 @@ namespace DiveLogParser
                             var diveLogRecord = parseDiveSample(
                                 byteData,
                                 i,
-                                logRecords.Count * diveLog.DiveLogHeader.SampleRateMs,
+                                nSampleRecords * diveLog.DiveLogHeader.SampleRateMs,
                                 diveLog.DiveLogHeader.AI_Mode,
                                 diveLog.DiveLogHeader.DecoModel
                             );
