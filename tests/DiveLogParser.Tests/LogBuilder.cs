@@ -42,11 +42,11 @@ namespace DiveLogParser.Tests
             return parts.SelectMany(part => part).ToArray();
         }
 
-        // A PNF log: opening records 0 (dive number), 4 (log version) and 5 (sample rate), the given records, closing record 0 and the final record
+        // A PNF log: opening records 0 (dive number, unit system, setpoints 0.70 and 1.30), 4 (log version) and 5 (sample rate), the given records, closing record 0 and the final record
         public static byte[] PnfLog(int version, int unitSystem, params byte[][] samples)
         {
             return Concat(
-                Record(0x10, Word(0x02, 321).Append((0x08, unitSystem)).ToArray()),
+                Record(0x10, Word(0x02, 321).Append((0x08, unitSystem)).Append((0x11, 70)).Append((0x12, 130)).ToArray()),
                 Record(0x14, (0x10, version)),
                 Record(0x15, Word(0x17, 2000)),
                 Concat(samples),

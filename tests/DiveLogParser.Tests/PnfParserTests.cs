@@ -33,6 +33,8 @@ namespace DiveLogParser.Tests
 
             Assert.Equal("PetrelNativeLogV" + version + "Parser", parser.GetType().Name);
             Assert.Equal(321, diveLog.DiveLogHeader.DiveNumber);
+            Assert.Equal(0.7f, diveLog.DiveLogHeader.LowPPO2Setpoint, 3);
+            Assert.Equal(1.3f, diveLog.DiveLogHeader.HighPPO2Setpoint, 3);
             Assert.Equal(2, diveLog.DiveLogSamples.Count);
             Assert.Equal(45.6f, diveLog.DiveLogSamples[1].Depth, 3);
             Assert.Equal(secondSampleTime, diveLog.DiveLogSamples[1].Time);
@@ -71,6 +73,25 @@ namespace DiveLogParser.Tests
                 Assert.Equal(-1f, sample.AscentRate);
                 Assert.Equal(3.7f, sample.BatteryVoltage);
             });
+        }
+
+        // V10 to V17 keep info events and other records they don't read as raw bytes among the samples; these take no sample time
+        [Theory]
+        [InlineData(10)]
+        [InlineData(11)]
+        [InlineData(12)]
+        [InlineData(13)]
+        [InlineData(14)]
+        [InlineData(15)]
+        [InlineData(17)]
+        public void RecordsKeptAsRawBytesTakeNoSampleTime(int version)
+        {
+            byte[] freeDive = Record(0x02, Word(0x01, 30).Append((0x00, 0x02)).ToArray());
+
+            DiveLog diveLog = Parse(PnfLog(version, 0, Record(0x30), Sample(100, 20), Record(0x30), Sample(120, 20), Record(0x30), freeDive));
+
+            Assert.Equal(3, diveLog.DiveLogSamples.Count(sample => sample.RawBytes != null));
+            Assert.Equal(new[] { 0, 2000, 4000 }, diveLog.DiveLogSamples.Where(sample => sample.RawBytes == null).Select(sample => sample.Time));
         }
 
         [Theory]

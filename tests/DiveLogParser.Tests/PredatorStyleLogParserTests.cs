@@ -52,13 +52,15 @@ namespace DiveLogParser.Tests
         {
             byte[] log = Dump(FullLength, 5, 3);
             int diveArea = FullLength - 128 - 0xA00;
-            PredatorDive(log, diveArea - 128 - 32, 7, 16, 100, 200, 300, 400);
+            int start = diveArea - 128 - 32;
+            int end = PredatorDive(log, start, 7, 16, 100, 200, 300, 400);
 
             DiveLog diveLog = Assert.Single(PredatorStyleLogParser.GetDiveLogs(log));
             byte[] split = Assert.Single(PredatorStyleLogParser.SplitData(log));
 
             Assert.Equal(new[] { 10f, 20f, 30f, 40f }, diveLog.DiveLogSamples.Select(sample => sample.Depth));
             Assert.Equal(new byte[] { 0xFF, 0xFF, 0x00, 0x07 }, split.Take(4));
+            Assert.Equal(log.Skip(start).Take(diveArea - start).Concat(log.Take(end)).Concat(log.Skip(FullLength - 128)), split);
         }
 
         // A dump shorter than the full memory is a selective-dive log of 32-byte rows, unless its product is 2
