@@ -566,7 +566,7 @@
               List<DiveLogSample> sampleList = new List<DiveLogSample>();
   
               int sampleCount = 0;
-              int freeDiveSampleCount = 0;
+              int unknownRecordCount = 0;
               int recordCount = 0;
               uint j = 0;
   
@@ -651,7 +651,7 @@
                           }
                       default:
                           sampleList.Add(parseUnknownRecord(logData, j, PNF_RECORD_SIZE));
-                          freeDiveSampleCount++;
+                          unknownRecordCount++;
                           break;
                   }
   

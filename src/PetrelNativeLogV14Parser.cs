@@ -751,35 +751,35 @@ namespace DiveLogParser
 
         private DiveLogModels.DiveLog parseOpeningRecord0(byte[] logData, uint offset, DiveLogModels.DiveLog diveLog)
         {
-            DiveLogModels.DiveLogHeader diveLogHeaderBytes = diveLog.DiveLogHeader;
-            diveLogHeaderBytes.DiveNumber = Convert.ToInt32((logData[offset + HEADER_DIVE_NUMBER_OFFSET_1ST_BYTE] << 8) | logData[offset + HEADER_DIVE_NUMBER_OFFSET_2ND_BYTE]);
-            diveLogHeaderBytes.GradientFactorLow = logData[offset + HEADER_GRADIENT_FACTOR_LOW_OFFSET];
-            diveLogHeaderBytes.GradientFactorHigh = logData[offset + HEADER_GRADIENT_FACTOR_HIGH_OFFSET];
-            diveLogHeaderBytes.SurfaceTime = Convert.ToInt32((logData[offset + HEADER_SURFACE_TIME_OFFSET_1ST_BYTE] << 8) | logData[offset + HEADER_SURFACE_TIME_OFFSET_2ND_BYTE]);
-            diveLogHeaderBytes.DepthUnitSystem = logData[offset + HEADER_UNIT_SYSTEM_OFFSET];
-            diveLogHeaderBytes.InternalBatteryVoltage = logData[offset + HEADER_INTERNAL_BATTERY_VOLTAGE_OFFSET] * 0.10f;
-            diveLogHeaderBytes.CnsPercent = Convert.ToInt32(logData[offset + HEADER_CNS_PERCENT_OFFSET_1ST_BYTE] << 8 | logData[offset + HEADER_CNS_PERCENT_OFFSET_2ND_BYTE]);
-            diveLogHeaderBytes.Timestamp = (uint)(logData[offset + HEADER_TIME_STAMP_OFFSET_1ST_BYTE] << 24 | logData[offset + HEADER_TIME_STAMP_OFFSET_2ND_BYTE] << 16 | logData[offset + HEADER_TIME_STAMP_OFFSET_3RD_BYTE] << 8 | logData[offset + HEADER_TIME_STAMP_OFFSET_4TH_BYTE]);
-            diveLogHeaderBytes.O2Sensor1Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
-            diveLogHeaderBytes.O2Sensor2Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
-            diveLogHeaderBytes.O2Sensor3Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
-            diveLogHeaderBytes.LowPPO2Setpoint = logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100f;
-            diveLogHeaderBytes.HighPPO2Setpoint = logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
-            diveLogHeaderBytes.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
-            diveLog.FinalLog.SoftwareVersion = (int)diveLogHeaderBytes.FirmwareVersion;
-            diveLogHeaderBytes.OcGas0O2Percent = logData[offset + HEADER_OC_GAS_0_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas1O2Percent = logData[offset + HEADER_OC_GAS_1_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas2O2Percent = logData[offset + HEADER_OC_GAS_2_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas3O2Percent = logData[offset + HEADER_OC_GAS_3_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas4O2Percent = logData[offset + HEADER_OC_GAS_4_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.CcGas0O2Percent = logData[offset + HEADER_CC_GAS_0_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.CcGas1O2Percent = logData[offset + HEADER_CC_GAS_1_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.CcGas2O2Percent = logData[offset + HEADER_CC_GAS_2_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.CcGas3O2Percent = logData[offset + HEADER_CC_GAS_3_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.CcGas4O2Percent = logData[offset + HEADER_CC_GAS_4_O2PERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas0HePercent = logData[offset + HEADER_OC_GAS_0_HEPERCENT_OFFSET];
-            diveLogHeaderBytes.OcGas1HePercent = logData[offset + HEADER_OC_GAS_1_HEPERCENT_OFFSET];
-            diveLog.DiveLogHeader = diveLogHeaderBytes;
+            DiveLogModels.DiveLogHeader diveLogHeader = diveLog.DiveLogHeader;
+            diveLogHeader.DiveNumber = Convert.ToInt32((logData[offset + HEADER_DIVE_NUMBER_OFFSET_1ST_BYTE] << 8) | logData[offset + HEADER_DIVE_NUMBER_OFFSET_2ND_BYTE]);
+            diveLogHeader.GradientFactorLow = logData[offset + HEADER_GRADIENT_FACTOR_LOW_OFFSET];
+            diveLogHeader.GradientFactorHigh = logData[offset + HEADER_GRADIENT_FACTOR_HIGH_OFFSET];
+            diveLogHeader.SurfaceTime = Convert.ToInt32((logData[offset + HEADER_SURFACE_TIME_OFFSET_1ST_BYTE] << 8) | logData[offset + HEADER_SURFACE_TIME_OFFSET_2ND_BYTE]);
+            diveLogHeader.DepthUnitSystem = logData[offset + HEADER_UNIT_SYSTEM_OFFSET];
+            diveLogHeader.InternalBatteryVoltage = logData[offset + HEADER_INTERNAL_BATTERY_VOLTAGE_OFFSET] * 0.10f;
+            diveLogHeader.CnsPercent = Convert.ToInt32(logData[offset + HEADER_CNS_PERCENT_OFFSET_1ST_BYTE] << 8 | logData[offset + HEADER_CNS_PERCENT_OFFSET_2ND_BYTE]);
+            diveLogHeader.Timestamp = (uint)(logData[offset + HEADER_TIME_STAMP_OFFSET_1ST_BYTE] << 24 | logData[offset + HEADER_TIME_STAMP_OFFSET_2ND_BYTE] << 16 | logData[offset + HEADER_TIME_STAMP_OFFSET_3RD_BYTE] << 8 | logData[offset + HEADER_TIME_STAMP_OFFSET_4TH_BYTE]);
+            diveLogHeader.O2Sensor1Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
+            diveLogHeader.O2Sensor2Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
+            diveLogHeader.O2Sensor3Status = Convert.ToBoolean(logData[offset + HEADER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
+            diveLogHeader.LowPPO2Setpoint = logData[offset + HEADER_LOW_PPO2_SET_POINT_OFFSET] / 100f;
+            diveLogHeader.HighPPO2Setpoint = logData[offset + HEADER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
+            diveLogHeader.FirmwareVersion = logData[offset + HEADER_FIRMWARE_VERSION_OFFSET];
+            diveLog.FinalLog.SoftwareVersion = (int)diveLogHeader.FirmwareVersion;
+            diveLogHeader.OcGas0O2Percent = logData[offset + HEADER_OC_GAS_0_O2PERCENT_OFFSET];
+            diveLogHeader.OcGas1O2Percent = logData[offset + HEADER_OC_GAS_1_O2PERCENT_OFFSET];
+            diveLogHeader.OcGas2O2Percent = logData[offset + HEADER_OC_GAS_2_O2PERCENT_OFFSET];
+            diveLogHeader.OcGas3O2Percent = logData[offset + HEADER_OC_GAS_3_O2PERCENT_OFFSET];
+            diveLogHeader.OcGas4O2Percent = logData[offset + HEADER_OC_GAS_4_O2PERCENT_OFFSET];
+            diveLogHeader.CcGas0O2Percent = logData[offset + HEADER_CC_GAS_0_O2PERCENT_OFFSET];
+            diveLogHeader.CcGas1O2Percent = logData[offset + HEADER_CC_GAS_1_O2PERCENT_OFFSET];
+            diveLogHeader.CcGas2O2Percent = logData[offset + HEADER_CC_GAS_2_O2PERCENT_OFFSET];
+            diveLogHeader.CcGas3O2Percent = logData[offset + HEADER_CC_GAS_3_O2PERCENT_OFFSET];
+            diveLogHeader.CcGas4O2Percent = logData[offset + HEADER_CC_GAS_4_O2PERCENT_OFFSET];
+            diveLogHeader.OcGas0HePercent = logData[offset + HEADER_OC_GAS_0_HEPERCENT_OFFSET];
+            diveLogHeader.OcGas1HePercent = logData[offset + HEADER_OC_GAS_1_HEPERCENT_OFFSET];
+            diveLog.DiveLogHeader = diveLogHeader;
             return diveLog;
         }
 
