@@ -856,9 +856,9 @@ namespace DiveLogParser
             diveLog.DiveLogFooter.InternalBatteryVoltage = (logData[offset + FOOTER_INTERNAL_BATTERY_VOLTAGE_OFFSET] * 0.1f);
             diveLog.DiveLogFooter.CnsPercent = Convert.ToInt32((logData[offset + FOOTER_CNS_PERCENT_OFFSET_1ST_BYTE] << 8) | (logData[offset + FOOTER_CNS_PERCENT_OFFSET_2ND_BYTE]));
             diveLog.DiveLogFooter.Timestamp = ((uint)(logData[offset + FOOTER_TIME_STAMP_OFFSET_1ST_BYTE]) << 24) | ((uint)(logData[offset + FOOTER_TIME_STAMP_OFFSET_2ND_BYTE]) << 16) | ((uint)(logData[offset + FOOTER_TIME_STAMP_OFFSET_3RD_BYTE]) << 8) | (logData[offset + FOOTER_TIME_STAMP_OFFSET_4TH_BYTE]);
-            diveLog.DiveLogFooter.O2Sensor1Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & 0x01);
-            diveLog.DiveLogFooter.O2Sensor2Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & 0x02);
-            diveLog.DiveLogFooter.O2Sensor3Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & 0x04);
+            diveLog.DiveLogFooter.O2Sensor1Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_1_MASK);
+            diveLog.DiveLogFooter.O2Sensor2Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_2_MASK);
+            diveLog.DiveLogFooter.O2Sensor3Status = Convert.ToBoolean(logData[offset + FOOTER_O2_SENSOR_STATUS_OFFSET] & O2_SENSOR_3_MASK);
             diveLog.DiveLogFooter.LowPPO2Setpoint = logData[offset + FOOTER_LOW_PPO2_SET_POINT_OFFSET] / 100f;
             diveLog.DiveLogFooter.HighPPO2Setpoint = logData[offset + FOOTER_HIGH_PPO2_SET_POINT_OFFSET] / 100f;
             diveLog.DiveLogFooter.FirmwareVersion = "";
