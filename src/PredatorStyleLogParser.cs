@@ -1675,7 +1675,7 @@ namespace DiveLogParser
             if (isSelectiveDive(logData))
             {
                 // As part of v3, Battery voltage moved from position 10 to 16-17 and we are overwriting what we read in 10 which is actually garbage data.
-                diveLogSample.BatteryVoltage = (float)((logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_2ND_BYTE_OFFSET]) / 100f);
+                diveLogSample.BatteryVoltage = (logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_1ST_BYTE_OFFSET] << 8 | logData[offset + PREDATOR_FRMT_6_SELECTIVE_BATTERYVOLTAGE_2ND_BYTE_OFFSET]) / 100f;
             }
             if (logVersion > 6)
             {
