@@ -1797,8 +1797,6 @@ namespace DiveLogParser
         /// <summary>
         /// Determines whether [is selective dive] [the specified log data].
         /// Meant to determine Standard Mode vs Selective Dive Mode dive log formats
-        ///   BUG #1270 - SYNEVEL Communicator 2.4.3 reads Rev. 15 and 16 data not formatted correctly based on log size
-        ///   SCR-506  Predator Tools - SYNEVEL Communicator 2.4.3 displays Rev. 15 and 16 data not formatted correctly based on log size.
         /// </summary>
         /// <param name="logData">The log data.</param>
         /// <returns><c>true</c> if [is selective dive] [the specified log data]; otherwise, <c>false</c>.</returns>
