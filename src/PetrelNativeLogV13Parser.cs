@@ -608,7 +608,7 @@
                           sampleCount++;
                           break;
                       case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-                          sampleList.AddRange(parseFreeDiveSample(logData, j, sampleList.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+                          sampleList.AddRange(parseFreeDiveSample(logData, j, (sampleList.Count - unknownRecordCount) * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
                           break;
                       case LOG_RECORD_TYPE_DIVE_SAMPLE_EXT:
                           sampleList[sampleList.Count - 1] = ParseSampleExtensionV13(logData, j, sampleList[sampleList.Count - 1]);

@@ -689,7 +689,7 @@ namespace DiveLogParser
                         validSamples++;
                         break;
                     case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-                        samples.AddRange(parseFreeDiveSample(byteData, index, samples.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+                        samples.AddRange(parseFreeDiveSample(byteData, index, (samples.Count - invalidSamples) * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
                         break;
                     case LOG_RECORD_TYPE_DIVE_SAMPLE_EXT:
                         samples[samples.Count - 1] = ParseSampleExtension(byteData, index, diveLog.DiveLogHeader.AI_Mode, samples[samples.Count - 1]);

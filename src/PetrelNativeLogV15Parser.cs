@@ -670,7 +670,7 @@ namespace DiveLogParser
                         diveSampleCount++;
                         break;
                     case LOG_RECORD_TYPE_FREEDIVE_SAMPLE:
-                        newDiveLogSampleList.AddRange(parseFreeDiveSample(byteData, offset, newDiveLogSampleList.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
+                        newDiveLogSampleList.AddRange(parseFreeDiveSample(byteData, offset, (newDiveLogSampleList.Count - otherRecordCount) * diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.SampleRateMs, diveLog.DiveLogHeader.DepthUnitSystem));
                         break;
                     case LOG_RECORD_TYPE_DIVE_SAMPLE_EXT:
                         newDiveLogSampleList[newDiveLogSampleList.Count - 1] = ParseSampleExtension(byteData, offset, diveLog.DiveLogHeader.AI_Mode, newDiveLogSampleList[newDiveLogSampleList.Count - 1]);

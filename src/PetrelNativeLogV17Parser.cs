@@ -967,7 +967,7 @@ namespace DiveLogParser
                             var diveLogRecords = parseFreeDiveSample(
                                 byteData,
                                 i,
-                                logRecords.FindAll(s => s.RawBytes == null).Count * diveLog.DiveLogHeader.SampleRateMs,
+                                (logRecords.Count - nUnknownRecords) * diveLog.DiveLogHeader.SampleRateMs,
                                 diveLog.DiveLogHeader.SampleRateMs,
                                 diveLog.DiveLogHeader.DepthUnitSystem
                             );
